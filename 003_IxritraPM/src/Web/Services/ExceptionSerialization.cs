@@ -7,8 +7,6 @@ using System.Web.Services.Protocols;
 using System.Security;
 
 using Ixritra.PM.Diagnostics;
-using Ixritra.PM.Exceptions.Biz;
-using Ixritra.PM.Exceptions.Diag;
 using System.Text;
 using System.Web.Services;
 using System.Security.Permissions;
