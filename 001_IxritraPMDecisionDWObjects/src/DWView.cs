@@ -9,7 +9,7 @@ namespace Ixritra.PM.Decision.DWObjects
 	using System.Windows.Forms;
 	using System.Web.Services;
 	using System.Web.Services.Protocols;
-	using Ixritra.PM.Decision.DWObjects.DWebService;
+	using DWebService = Ixritra.PM.Decision.UIControls.DWebService;
 	using Ixritra.PM.Decision.DWObjects.FAEngineService;
 	using Ixritra.PM.Security;
 	using Ixritra.PM.Diagnostics;

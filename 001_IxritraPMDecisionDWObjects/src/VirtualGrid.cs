@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Collections;
-using Common;
 using System.Drawing;
 using System.Collections.Generic;
 using System.Linq;
@@ -256,7 +255,7 @@ namespace Ixritra.PM.Decision.DWObjects
 			get
 			{
 				// With no current cell, the Automatic default maps to 0.
-				Style.BorderStyle borderStyle = Style.BorderStyle.Automatic;// DefaultValue
+				Style.BorderStyle borderStyle = Style.BorderStyle.Thin;// DefaultValue
 				if(_dataCellCurrent)
 				{
 					if(this._activeDataCell == null) 
@@ -2949,7 +2948,7 @@ namespace Ixritra.PM.Decision.DWObjects
 		{
 			switch (borderStyle)
 			{
-				case Style.BorderStyle.Automatic:
+				case Style.BorderStyle.Thin:
 					return 0;
 				case Style.BorderStyle.None:
 					return 1;
@@ -2995,7 +2994,7 @@ namespace Ixritra.PM.Decision.DWObjects
 		{
 			switch(type)
 			{
-				case Style.HorizontalAlignmentType.Automatic:
+				case Style.HorizontalAlignmentType.General:
 					return 1;
 				case Style.HorizontalAlignmentType.Center:
 					return 2;
@@ -3017,7 +3016,7 @@ namespace Ixritra.PM.Decision.DWObjects
 		{
 			switch(type)
 			{
-				case Style.VerticalAlignmentType.Automatic:
+				case Style.VerticalAlignmentType.Center:
 					return 1;
 				case Style.VerticalAlignmentType.Bottom:
 					return 2;
@@ -3029,18 +3028,5 @@ namespace Ixritra.PM.Decision.DWObjects
 		}
 
 		#endregion		
-	}
-
-	//The following class is used for abstraction of data operations that require a
-	//concatenation, when number of properties is greater than 10.
-	public class DWFormatInfo {
-		/// <summary>
-		/// This holds one property name.
-		/// </summary>
-		public string PropertyName { get; set; }
-		/// <summary>
-		/// This holds a single cell range for that property.
-		/// </summary>
-		public string FormatRange { get; set; }
 	}
 }

@@ -69,6 +69,8 @@ namespace Ixritra.PM.Decision
             Medium = 2,
             Thick = 3,
             Double = 4,
+            Dashed = 5,
+            Dotted = 6,
         }
 
         /// <summary>
