@@ -5,10 +5,6 @@ namespace Ixritra.PM.Decision.UIControls.DWebService {
     using System.Xml.Serialization;
     
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Web.Services.WebServiceBindingAttribute(Name="DWebServiceSoap", Namespace="http://infor.com/WebServices/")]
     public partial class DWebService : System.Web.Services.Protocols.SoapHttpClientProtocol {
         
         public event WritebackDataCompletedEventHandler WritebackDataCompleted;

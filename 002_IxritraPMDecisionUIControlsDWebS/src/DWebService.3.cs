@@ -8,10 +8,6 @@ using System.Xml.Serialization;
 
 namespace Ixritra.PM.Decision.UIControls.DWebService
 {
-    [GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
-    [DebuggerStepThroughAttribute()]
-    [DesignerCategoryAttribute("code")]
-    [WebServiceBindingAttribute(Name = "DWebServiceSoap", Namespace = "http://dorveren.com/WebServices/")]
     public partial class DWebService : System.Web.Services.Protocols.SoapHttpClientProtocol
     {
         [SoapDocumentMethodAttribute("http://dorveren.com/WebServices/GetAccessCount", RequestNamespace = "http://dorveren.com/WebServices/", ResponseNamespace = "http://dorveren.com/WebServices/", Use = System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]

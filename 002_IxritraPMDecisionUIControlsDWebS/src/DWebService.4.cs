@@ -64,7 +64,7 @@ namespace Ixritra.PM.Decision.UIControls.DWebService {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dwebservice.example/WebServices/GetSupportsAlternateHierarchies", RequestNamespace="http://dwebservice.example/WebServices/", ResponseNamespace="http://dwebservice.example/WebServices/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dorveren.com/WebServices/GetSupportsAlternateHierarchies", RequestNamespace="http://dorveren.com/WebServices/", ResponseNamespace="http://dorveren.com/WebServices/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public bool GetSupportsAlternateHierarchies(string connect) {
             // The string passed to Invoke must name a method of this class that carries
             // SoapDocumentMethod, because the protocol looks the operation up by that name.
@@ -117,7 +117,7 @@ namespace Ixritra.PM.Decision.UIControls.DWebService {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dwebservice.example/WebServices/GetType", RequestNamespace="http://dwebservice.example/WebServices/", ResponseNamespace="http://dwebservice.example/WebServices/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dorveren.com/WebServices/GetType", RequestNamespace="http://dorveren.com/WebServices/", ResponseNamespace="http://dorveren.com/WebServices/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public int GetType(string connect) {
             // This overloads object.GetType() by parameter list rather than hiding it. GetType()
             // with no arguments still returns the CLR type, while GetType(connect) makes a remote
@@ -161,7 +161,7 @@ namespace Ixritra.PM.Decision.UIControls.DWebService {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dwebservice.example/WebServices/GetUserName", RequestNamespace="http://dwebservice.example/WebServices/", ResponseNamespace="http://dwebservice.example/WebServices/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dorveren.com/WebServices/GetUserName", RequestNamespace="http://dorveren.com/WebServices/", ResponseNamespace="http://dorveren.com/WebServices/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public string GetUserName(string connect) {
             object[] results = this.Invoke("GetUserName", new object[] {
                         connect});
@@ -202,7 +202,7 @@ namespace Ixritra.PM.Decision.UIControls.DWebService {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dwebservice.example/WebServices/GetWritebackEnabled", RequestNamespace="http://dwebservice.example/WebServices/", ResponseNamespace="http://dwebservice.example/WebServices/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dorveren.com/WebServices/GetWritebackEnabled", RequestNamespace="http://dorveren.com/WebServices/", ResponseNamespace="http://dorveren.com/WebServices/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public bool GetWritebackEnabled(string connect) {
             object[] results = this.Invoke("GetWritebackEnabled", new object[] {
                         connect});
@@ -245,7 +245,7 @@ namespace Ixritra.PM.Decision.UIControls.DWebService {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dwebservice.example/WebServices/SetWritebackEnabled", RequestNamespace="http://dwebservice.example/WebServices/", ResponseNamespace="http://dwebservice.example/WebServices/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dorveren.com/WebServices/SetWritebackEnabled", RequestNamespace="http://dorveren.com/WebServices/", ResponseNamespace="http://dorveren.com/WebServices/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public void SetWritebackEnabled(string connect, bool we) {
             // The operation returns nothing, so the array returned by Invoke is discarded.
             this.Invoke("SetWritebackEnabled", new object[] {
@@ -290,7 +290,7 @@ namespace Ixritra.PM.Decision.UIControls.DWebService {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dwebservice.example/WebServices/AddLinkFilter", RequestNamespace="http://dwebservice.example/WebServices/", ResponseNamespace="http://dwebservice.example/WebServices/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dorveren.com/WebServices/AddLinkFilter", RequestNamespace="http://dorveren.com/WebServices/", ResponseNamespace="http://dorveren.com/WebServices/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public int AddLinkFilter(string connect, int LogOp, int FilterOn, int RelOp, string Val) {
             // The five values are sent by position as connect, LogOp, FilterOn, RelOp and Val.
             // Swapping two of the int arguments still compiles but sends a different filter.
@@ -347,7 +347,7 @@ namespace Ixritra.PM.Decision.UIControls.DWebService {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dwebservice.example/WebServices/ClearLinkFilter", RequestNamespace="http://dwebservice.example/WebServices/", ResponseNamespace="http://dwebservice.example/WebServices/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dorveren.com/WebServices/ClearLinkFilter", RequestNamespace="http://dorveren.com/WebServices/", ResponseNamespace="http://dorveren.com/WebServices/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public int ClearLinkFilter(string connect) {
             // The connection string alone selects what is cleared, and the int reply is passed
             // through unchanged.
@@ -390,7 +390,7 @@ namespace Ixritra.PM.Decision.UIControls.DWebService {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dwebservice.example/WebServices/DoneWithEQLView", RequestNamespace="http://dwebservice.example/WebServices/", ResponseNamespace="http://dwebservice.example/WebServices/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dorveren.com/WebServices/DoneWithEQLView", RequestNamespace="http://dorveren.com/WebServices/", ResponseNamespace="http://dorveren.com/WebServices/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public int DoneWithEQLView(string connect) {
             // Only the connection string is sent, so the view that is released is the one the
             // server holds for that connection.
@@ -433,7 +433,7 @@ namespace Ixritra.PM.Decision.UIControls.DWebService {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dwebservice.example/WebServices/Drill", RequestNamespace="http://dwebservice.example/WebServices/", ResponseNamespace="http://dwebservice.example/WebServices/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dorveren.com/WebServices/Drill", RequestNamespace="http://dorveren.com/WebServices/", ResponseNamespace="http://dorveren.com/WebServices/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public int Drill(string connect, string Member, int action) {
             // Member is sent as a string and action as an int, in that order. Neither is checked
             // on the client before the call.
@@ -484,7 +484,7 @@ namespace Ixritra.PM.Decision.UIControls.DWebService {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dwebservice.example/WebServices/GetLinkFilter", RequestNamespace="http://dwebservice.example/WebServices/", ResponseNamespace="http://dwebservice.example/WebServices/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dorveren.com/WebServices/GetLinkFilter", RequestNamespace="http://dorveren.com/WebServices/", ResponseNamespace="http://dorveren.com/WebServices/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public string GetLinkFilter(string connect) {
             object[] results = this.Invoke("GetLinkFilter", new object[] {
                         connect});
@@ -525,7 +525,7 @@ namespace Ixritra.PM.Decision.UIControls.DWebService {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dwebservice.example/WebServices/GetVirtualGridXMLDOM", RequestNamespace="http://dwebservice.example/WebServices/", ResponseNamespace="http://dwebservice.example/WebServices/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dorveren.com/WebServices/GetVirtualGridXMLDOM", RequestNamespace="http://dorveren.com/WebServices/", ResponseNamespace="http://dorveren.com/WebServices/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Xml.XmlNode GetVirtualGridXMLDOM(string connect, int nType, int nID, int nAttrMode, int nNameMode, int nStartRow, int nStartCol, int nEndRow, int nEndCol, bool bRefresh) {
             // The ten values go out in signature order. The row and column bounds are sent
             // unchecked, so an end before its start is left to the server to handle.
@@ -599,7 +599,7 @@ namespace Ixritra.PM.Decision.UIControls.DWebService {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dwebservice.example/WebServices/GetVirtualGridXML", RequestNamespace="http://dwebservice.example/WebServices/", ResponseNamespace="http://dwebservice.example/WebServices/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dorveren.com/WebServices/GetVirtualGridXML", RequestNamespace="http://dorveren.com/WebServices/", ResponseNamespace="http://dorveren.com/WebServices/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         [System.Web.Services.Protocols.SoapHeaderAttribute("CompressionHeaderValue")]
         public string GetVirtualGridXML(string connect, int nType, int nID, int nAttrMode, int nNameMode, int nStartRow, int nStartCol, int nEndRow, int nEndCol, bool bRefresh) {
             // The SoapHeader attribute makes each GetVirtualGridXML call send the
@@ -681,7 +681,7 @@ namespace Ixritra.PM.Decision.UIControls.DWebService {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dwebservice.example/WebServices/GetVirtualGrid10", RequestNamespace="http://dwebservice.example/WebServices/", ResponseNamespace="http://dwebservice.example/WebServices/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dorveren.com/WebServices/GetVirtualGrid10", RequestNamespace="http://dorveren.com/WebServices/", ResponseNamespace="http://dorveren.com/WebServices/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Xml.XmlNode GetVirtualGrid10(string connect, int nType, int nID, int nAttrMode, int nNameMode, int nStartRow, int nStartCol, int nEndRow, int nEndCol, bool bRefresh) {
             // Same parameter order as GetVirtualGridXMLDOM, and the result also comes back as an
             // XmlNode.

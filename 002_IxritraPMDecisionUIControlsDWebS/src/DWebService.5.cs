@@ -50,7 +50,7 @@ namespace Ixritra.PM.Decision.UIControls.DWebService {
         /// description. A mismatch in any one of them makes the server reject or misroute the
         /// request.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://vendor.example/WebServices/MoveDimension", RequestNamespace="http://vendor.example/WebServices/", ResponseNamespace="http://vendor.example/WebServices/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dorveren.com/WebServices/MoveDimension", RequestNamespace="http://dorveren.com/WebServices/", ResponseNamespace="http://dorveren.com/WebServices/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public int MoveDimension(string connect, string Dimension, int NewPos, int NestLevel, int DimGroup, bool NewDimGroup) {
             // Invoke blocks the calling thread until the response arrives or the protocol Timeout
             // elapses. A SOAP fault surfaces here as a SoapException rather than as a return
@@ -126,7 +126,7 @@ namespace Ixritra.PM.Decision.UIControls.DWebService {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://vendor.example/WebServices/RefreshLinkGroups", RequestNamespace="http://vendor.example/WebServices/", ResponseNamespace="http://vendor.example/WebServices/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dorveren.com/WebServices/RefreshLinkGroups", RequestNamespace="http://dorveren.com/WebServices/", ResponseNamespace="http://dorveren.com/WebServices/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public int RefreshLinkGroups(string connect, bool RefreshLinkData) {
             // Sends the two values in schema order, connect then RefreshLinkData.
             object[] results = this.Invoke("RefreshLinkGroups", new object[] {
@@ -170,7 +170,7 @@ namespace Ixritra.PM.Decision.UIControls.DWebService {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://vendor.example/WebServices/SaveView", RequestNamespace="http://vendor.example/WebServices/", ResponseNamespace="http://vendor.example/WebServices/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dorveren.com/WebServices/SaveView", RequestNamespace="http://dorveren.com/WebServices/", ResponseNamespace="http://dorveren.com/WebServices/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public int SaveView(string connect, string ViewInfo) {
             // ViewInfo is passed through as an opaque string. No formatting or validation happens
             // on the client side.
@@ -216,7 +216,7 @@ namespace Ixritra.PM.Decision.UIControls.DWebService {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://vendor.example/WebServices/SwapDimensions", RequestNamespace="http://vendor.example/WebServices/", ResponseNamespace="http://vendor.example/WebServices/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dorveren.com/WebServices/SwapDimensions", RequestNamespace="http://dorveren.com/WebServices/", ResponseNamespace="http://dorveren.com/WebServices/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public int SwapDimensions(string connect, string Dim1, string Dim2) {
             // Dim1 and Dim2 are sent in this order. Any significance of the order is decided by
             // the server.
@@ -264,7 +264,7 @@ namespace Ixritra.PM.Decision.UIControls.DWebService {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://vendor.example/WebServices/UpdateExceptions", RequestNamespace="http://vendor.example/WebServices/", ResponseNamespace="http://vendor.example/WebServices/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dorveren.com/WebServices/UpdateExceptions", RequestNamespace="http://dorveren.com/WebServices/", ResponseNamespace="http://dorveren.com/WebServices/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public int UpdateExceptions(string connect, int hint) {
             // hint is forwarded unchanged. Its meaning is defined by the server.
             object[] results = this.Invoke("UpdateExceptions", new object[] {
@@ -314,7 +314,7 @@ namespace Ixritra.PM.Decision.UIControls.DWebService {
         /// request, and a null member sends no header.
         /// </summary>
         [System.Web.Services.Protocols.SoapHeaderAttribute("CompressionHeaderValue")]
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://vendor.example/WebServices/WritebackData", RequestNamespace="http://vendor.example/WebServices/", ResponseNamespace="http://vendor.example/WebServices/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dorveren.com/WebServices/WritebackData", RequestNamespace="http://dorveren.com/WebServices/", ResponseNamespace="http://dorveren.com/WebServices/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public int WritebackData(string connect, string[] Members, double[] Data, int nDataPts, bool Commit, bool Clear, int Flags) {
             // Members, Data and nDataPts travel as separate elements. Nothing on the client checks
             // that nDataPts agrees with the array lengths, so keeping them consistent is the
@@ -380,7 +380,7 @@ namespace Ixritra.PM.Decision.UIControls.DWebService {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://vendor.example/WebServices/SetDatasource", RequestNamespace="http://vendor.example/WebServices/", ResponseNamespace="http://vendor.example/WebServices/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dorveren.com/WebServices/SetDatasource", RequestNamespace="http://dorveren.com/WebServices/", ResponseNamespace="http://dorveren.com/WebServices/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public int SetDatasource(string connect, string DatasourceName, string Username, string Password) {
             // Username and Password are sent as ordinary body elements of the SOAP request, with
             // no separate handling on the client side.
@@ -431,7 +431,7 @@ namespace Ixritra.PM.Decision.UIControls.DWebService {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://vendor.example/WebServices/DWConnect", RequestNamespace="http://vendor.example/WebServices/", ResponseNamespace="http://vendor.example/WebServices/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dorveren.com/WebServices/DWConnect", RequestNamespace="http://dorveren.com/WebServices/", ResponseNamespace="http://dorveren.com/WebServices/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public int DWConnect(string connect) {
             // connect is the only argument. The int reply is returned as the server sends it.
             object[] results = this.Invoke("DWConnect", new object[] {
@@ -472,7 +472,7 @@ namespace Ixritra.PM.Decision.UIControls.DWebService {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://vendor.example/WebServices/SetSortMember", RequestNamespace="http://vendor.example/WebServices/", ResponseNamespace="http://vendor.example/WebServices/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dorveren.com/WebServices/SetSortMember", RequestNamespace="http://dorveren.com/WebServices/", ResponseNamespace="http://dorveren.com/WebServices/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public int SetSortMember(string connect, string Member) {
             // Member is sent as given. Whether repeated calls add to or replace the sort set is
             // decided by the server.
@@ -517,7 +517,7 @@ namespace Ixritra.PM.Decision.UIControls.DWebService {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://vendor.example/WebServices/ClearSortMembers", RequestNamespace="http://vendor.example/WebServices/", ResponseNamespace="http://vendor.example/WebServices/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dorveren.com/WebServices/ClearSortMembers", RequestNamespace="http://dorveren.com/WebServices/", ResponseNamespace="http://dorveren.com/WebServices/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public int ClearSortMembers(string connect) {
             // Takes only connect. The sort state it acts on lives on the server.
             object[] results = this.Invoke("ClearSortMembers", new object[] {
@@ -558,7 +558,7 @@ namespace Ixritra.PM.Decision.UIControls.DWebService {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://vendor.example/WebServices/GetProjectedDirection", RequestNamespace="http://vendor.example/WebServices/", ResponseNamespace="http://vendor.example/WebServices/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dorveren.com/WebServices/GetProjectedDirection", RequestNamespace="http://dorveren.com/WebServices/", ResponseNamespace="http://dorveren.com/WebServices/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public int GetProjectedDirection(string connect) {
             // Returns the int the server reports. The client attaches no meaning to it.
             object[] results = this.Invoke("GetProjectedDirection", new object[] {
@@ -599,7 +599,7 @@ namespace Ixritra.PM.Decision.UIControls.DWebService {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://vendor.example/WebServices/SetProjectedDirection", RequestNamespace="http://vendor.example/WebServices/", ResponseNamespace="http://vendor.example/WebServices/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dorveren.com/WebServices/SetProjectedDirection", RequestNamespace="http://dorveren.com/WebServices/", ResponseNamespace="http://dorveren.com/WebServices/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public void SetProjectedDirection(string connect, int pd) {
             // The operation has no return value, so the results array is ignored. Failures still
             // throw from Invoke.
@@ -647,7 +647,7 @@ namespace Ixritra.PM.Decision.UIControls.DWebService {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://vendor.example/WebServices/GetProjectedDimension", RequestNamespace="http://vendor.example/WebServices/", ResponseNamespace="http://vendor.example/WebServices/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dorveren.com/WebServices/GetProjectedDimension", RequestNamespace="http://dorveren.com/WebServices/", ResponseNamespace="http://dorveren.com/WebServices/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public string GetProjectedDimension(string connect) {
             // The string reply is returned as is. A missing element comes back as null.
             object[] results = this.Invoke("GetProjectedDimension", new object[] {
@@ -691,7 +691,7 @@ namespace Ixritra.PM.Decision.UIControls.DWebService {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://vendor.example/WebServices/GetFocusDimension", RequestNamespace="http://vendor.example/WebServices/", ResponseNamespace="http://vendor.example/WebServices/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dorveren.com/WebServices/GetFocusDimension", RequestNamespace="http://dorveren.com/WebServices/", ResponseNamespace="http://dorveren.com/WebServices/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public string GetFocusDimension(string connect) {
             // The string reply is returned as is. A missing element comes back as null.
             object[] results = this.Invoke("GetFocusDimension", new object[] {

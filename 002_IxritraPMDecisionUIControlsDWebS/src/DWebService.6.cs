@@ -64,11 +64,11 @@ namespace Ixritra.PM.Decision.UIControls.DWebService {
         /// error of the call are silently discarded.
         /// </summary>
         private void OnEnableSpecificListOperationCompleted(object arg) {
-            if ((this.ay != null)) {
+            if ((this.EnableSpecificListCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 // This operation returns nothing, so only the error, the cancel flag and the
                 // caller's userState are passed on.
-                this.ay(this, new System.ComponentModel.AsyncCompletedEventArgs(invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.EnableSpecificListCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -108,9 +108,9 @@ namespace Ixritra.PM.Decision.UIControls.DWebService {
         }
         
         private void OnResetSpecificListOperationCompleted(object arg) {
-            if ((this.az != null)) {
+            if ((this.ResetSpecificListCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.az(this, new System.ComponentModel.AsyncCompletedEventArgs(invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.ResetSpecificListCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -152,11 +152,11 @@ namespace Ixritra.PM.Decision.UIControls.DWebService {
         }
         
         private void OnRemoveFromSpecificListOperationCompleted(object arg) {
-            if ((this.ba != null)) {
+            if ((this.RemoveFromSpecificListCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 // The raw results array is handed to the event args. Reading the result there
                 // throws if Error is set or the call was cancelled.
-                this.ba(this, new RemoveFromSpecificListCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.RemoveFromSpecificListCompleted(this, new RemoveFromSpecificListCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -198,9 +198,9 @@ namespace Ixritra.PM.Decision.UIControls.DWebService {
         }
         
         private void OnRemoveHeaderOperationCompleted(object arg) {
-            if ((this.bb != null)) {
+            if ((this.RemoveHeaderCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bb(this, new RemoveHeaderCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.RemoveHeaderCompleted(this, new RemoveHeaderCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -238,9 +238,9 @@ namespace Ixritra.PM.Decision.UIControls.DWebService {
         }
         
         private void OnGetRemovedHeaderDimensionsOperationCompleted(object arg) {
-            if ((this.bc != null)) {
+            if ((this.GetRemovedHeaderDimensionsCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bc(this, new GetRemovedHeaderDimensionsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.GetRemovedHeaderDimensionsCompleted(this, new GetRemovedHeaderDimensionsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -279,9 +279,9 @@ namespace Ixritra.PM.Decision.UIControls.DWebService {
         }
         
         private void OnGetRemovedHeadersOperationCompleted(object arg) {
-            if ((this.bd != null)) {
+            if ((this.GetRemovedHeadersCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bd(this, new GetRemovedHeadersCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.GetRemovedHeadersCompleted(this, new GetRemovedHeadersCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -323,9 +323,9 @@ namespace Ixritra.PM.Decision.UIControls.DWebService {
         }
         
         private void OnRestoreHeadersOperationCompleted(object arg) {
-            if ((this.be != null)) {
+            if ((this.RestoreHeadersCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.be(this, new RestoreHeadersCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.RestoreHeadersCompleted(this, new RestoreHeadersCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -363,9 +363,9 @@ namespace Ixritra.PM.Decision.UIControls.DWebService {
         }
 
         private void OnGetSortMemberOperationCompleted(object arg) {
-            if ((this.bf != null)) {
+            if ((this.GetSortMemberCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bf(this, new GetSortMemberCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.GetSortMemberCompleted(this, new GetSortMemberCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -400,9 +400,9 @@ namespace Ixritra.PM.Decision.UIControls.DWebService {
         }
         
         private void OnGetGetDataEnabledOperationCompleted(object arg) {
-            if ((this.bg != null)) {
+            if ((this.GetGetDataEnabledCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bg(this, new GetGetDataEnabledCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.GetGetDataEnabledCompleted(this, new GetGetDataEnabledCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -437,9 +437,9 @@ namespace Ixritra.PM.Decision.UIControls.DWebService {
         }
         
         private void OnSetGetDataEnabledOperationCompleted(object arg) {
-            if ((this.bh != null)) {
+            if ((this.SetGetDataEnabledCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bh(this, new System.ComponentModel.AsyncCompletedEventArgs(invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.SetGetDataEnabledCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -473,9 +473,9 @@ namespace Ixritra.PM.Decision.UIControls.DWebService {
         }
         
         private void OnGetGridStyleOperationCompleted(object arg) {
-            if ((this.bi != null)) {
+            if ((this.GetGridStyleCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bi(this, new GetGridStyleCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.GetGridStyleCompleted(this, new GetGridStyleCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -510,9 +510,9 @@ namespace Ixritra.PM.Decision.UIControls.DWebService {
         }
         
         private void OnSetGridStyleOperationCompleted(object arg) {
-            if ((this.bj != null)) {
+            if ((this.SetGridStyleCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bj(this, new System.ComponentModel.AsyncCompletedEventArgs(invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.SetGridStyleCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -547,9 +547,9 @@ namespace Ixritra.PM.Decision.UIControls.DWebService {
         }
         
         private void OnRefreshGridStyleOperationCompleted(object arg) {
-            if ((this.bk != null)) {
+            if ((this.RefreshGridStyleCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bk(this, new System.ComponentModel.AsyncCompletedEventArgs(invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.RefreshGridStyleCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -583,9 +583,9 @@ namespace Ixritra.PM.Decision.UIControls.DWebService {
         }
         
         private void OnGetOverViewStyleOperationCompleted(object arg) {
-            if ((this.bl != null)) {
+            if ((this.GetOverViewStyleCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bl(this, new GetOverViewStyleCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.GetOverViewStyleCompleted(this, new GetOverViewStyleCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -612,6 +612,22 @@ namespace Ixritra.PM.Decision.UIControls.DWebService {
         /// </summary>
         public void SetOverViewStyleAsync(string connect, string os) {
             this.SetOverViewStyleAsync(connect, os, null);
+        }
+        
+        public void SetOverViewStyleAsync(string connect, string os, object userState) {
+            if ((this.SetOverViewStyleOperationCompleted == null)) {
+                this.SetOverViewStyleOperationCompleted = new System.Threading.SendOrPostCallback(this.OnSetOverViewStyleOperationCompleted);
+            }
+            this.InvokeAsync("SetOverViewStyle", new object[] {
+                        connect,
+                        os}, this.SetOverViewStyleOperationCompleted, userState);
+        }
+        
+        private void OnSetOverViewStyleOperationCompleted(object arg) {
+            if ((this.SetOverViewStyleCompleted != null)) {
+                System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
+                this.SetOverViewStyleCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            }
         }
     }
 }

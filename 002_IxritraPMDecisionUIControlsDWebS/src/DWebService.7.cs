@@ -81,7 +81,7 @@ namespace Ixritra.PM.Decision.UIControls.DWebService
 		/// The first argument is the SOAPAction. Renaming a parameter therefore changes the message
 		/// the server receives.
 		/// </summary>
-		[SoapDocumentMethodAttribute("http://decision.example/WebServices/GetDatasourceType", Use = System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped, RequestNamespace = "http://decision.example/WebServices/", ResponseNamespace = "http://decision.example/WebServices/")]
+		[SoapDocumentMethodAttribute("http://dorveren.com/WebServices/GetDatasourceType", Use = System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped, RequestNamespace = "http://dorveren.com/WebServices/", ResponseNamespace = "http://dorveren.com/WebServices/")]
 		public string GetDatasourceType(string Connect)
 		{
 			// Invoke blocks the calling thread for the whole round trip, bounded by the Timeout
@@ -127,7 +127,7 @@ namespace Ixritra.PM.Decision.UIControls.DWebService
 			}
 		}
 
-		[SoapDocumentMethod("http://decision.example/WebServices/AddChart", Use = System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped, RequestNamespace = "http://decision.example/WebServices/", ResponseNamespace = "http://decision.example/WebServices/")]
+		[SoapDocumentMethod("http://dorveren.com/WebServices/AddChart", Use = System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped, RequestNamespace = "http://dorveren.com/WebServices/", ResponseNamespace = "http://dorveren.com/WebServices/")]
 		public int AddChart(string Connect)
 		{
 			object[] results = this.Invoke("AddChart", new object[] {
@@ -171,7 +171,7 @@ namespace Ixritra.PM.Decision.UIControls.DWebService
 			}
 		}
 
-		[SoapDocumentMethod("http://decision.example/WebServices/DeleteChart", Use = System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped, RequestNamespace = "http://decision.example/WebServices/", ResponseNamespace = "http://decision.example/WebServices/")]
+		[SoapDocumentMethod("http://dorveren.com/WebServices/DeleteChart", Use = System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped, RequestNamespace = "http://dorveren.com/WebServices/", ResponseNamespace = "http://dorveren.com/WebServices/")]
 		public bool DeleteChart(string Connect, int ViewID)
 		{
 			// ViewID is boxed into the object array and written as an int element named ViewID.
@@ -224,7 +224,7 @@ namespace Ixritra.PM.Decision.UIControls.DWebService
 		/// Connect. The wrapped style turns parameter names into element names, so each spelling
 		/// must stay as it is to match the element the service expects.
 		/// </summary>
-		[SoapDocumentMethod("http://decision.example/WebServices/AddOverview", Use = System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped, RequestNamespace = "http://decision.example/WebServices/", ResponseNamespace = "http://decision.example/WebServices/")]
+		[SoapDocumentMethod("http://dorveren.com/WebServices/AddOverview", Use = System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped, RequestNamespace = "http://dorveren.com/WebServices/", ResponseNamespace = "http://dorveren.com/WebServices/")]
 		public int AddOverview(string connectString)
 		{
 			object[] results = this.Invoke("AddOverview", new object[] {
@@ -276,7 +276,7 @@ namespace Ixritra.PM.Decision.UIControls.DWebService
 		/// </summary>
 		[SoapHeaderAttribute("LangHeaderValue")]
 		[SoapHeaderAttribute("CompressionHeaderValue")]
-		[SoapDocumentMethod("http://decision.example/WebServices/GetDataset", Use = System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped, RequestNamespace = "http://decision.example/WebServices/", ResponseNamespace = "http://decision.example/WebServices/")]
+		[SoapDocumentMethod("http://dorveren.com/WebServices/GetDataset", Use = System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped, RequestNamespace = "http://dorveren.com/WebServices/", ResponseNamespace = "http://dorveren.com/WebServices/")]
 		public System.Data.DataSet GetDataset(string query, string view, string userName, string password)
 		{
 			// query, view, userName and password go out as plain string elements in the body, in
@@ -338,7 +338,7 @@ namespace Ixritra.PM.Decision.UIControls.DWebService
 		/// to calls that carry a DataSet in either direction.
 		/// </summary>
 		[SoapHeaderAttribute("LangHeaderValue")]
-		[SoapDocumentMethod("http://decision.example/WebServices/UpdateRecordset", Use = System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped, RequestNamespace = "http://decision.example/WebServices/", ResponseNamespace = "http://decision.example/WebServices/")]
+		[SoapDocumentMethod("http://dorveren.com/WebServices/UpdateRecordset", Use = System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped, RequestNamespace = "http://dorveren.com/WebServices/", ResponseNamespace = "http://dorveren.com/WebServices/")]
 		public int UpdateRecordset(string commandString, string view, string userName, string password)
 		{
 			// commandString is sent as text, and the int result is taken as returned with no check
@@ -400,7 +400,7 @@ namespace Ixritra.PM.Decision.UIControls.DWebService
 		/// </summary>
 		[SoapHeaderAttribute("LangHeaderValue")]
 		[SoapHeaderAttribute("CompressionHeaderValue")]
-		[SoapDocumentMethod("http://decision.example/WebServices/UpdateDataset", Use = System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped, RequestNamespace = "http://decision.example/WebServices/", ResponseNamespace = "http://decision.example/WebServices/")]
+		[SoapDocumentMethod("http://dorveren.com/WebServices/UpdateDataset", Use = System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped, RequestNamespace = "http://dorveren.com/WebServices/", ResponseNamespace = "http://dorveren.com/WebServices/")]
 		public int UpdateDataset(System.Data.DataSet dsChanges, string view, string userName, string password)
 		{
 			// The DataSet is serialized when Invoke runs. Changes made to it after the call
@@ -457,7 +457,7 @@ namespace Ixritra.PM.Decision.UIControls.DWebService
 
 		[SoapHeaderAttribute("LangHeaderValue")]
 		[SoapHeaderAttribute("CompressionHeaderValue")]
-		[SoapDocumentMethod("http://decision.example/WebServices/UpdateDatasetWithWhere", Use = System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped, RequestNamespace = "http://decision.example/WebServices/", ResponseNamespace = "http://decision.example/WebServices/")]
+		[SoapDocumentMethod("http://dorveren.com/WebServices/UpdateDatasetWithWhere", Use = System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped, RequestNamespace = "http://dorveren.com/WebServices/", ResponseNamespace = "http://dorveren.com/WebServices/")]
 		public int UpdateDatasetWithWhere(System.Data.DataSet dsChanges, string view, string userName, string password, string whereClause)
 		{
 			// whereClause is last in the array, matching its place in the signature. Inserting it
@@ -515,7 +515,7 @@ namespace Ixritra.PM.Decision.UIControls.DWebService
 			}
 		}
 
-		[SoapDocumentMethod("http://decision.example/WebServices/FreeOldViews", Use = System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped, RequestNamespace = "http://decision.example/WebServices/", ResponseNamespace = "http://decision.example/WebServices/")]
+		[SoapDocumentMethod("http://dorveren.com/WebServices/FreeOldViews", Use = System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped, RequestNamespace = "http://dorveren.com/WebServices/", ResponseNamespace = "http://dorveren.com/WebServices/")]
 		public int FreeOldViews()
 		{
 			// The operation takes no parameters, so an empty array is passed and the request
@@ -560,7 +560,7 @@ namespace Ixritra.PM.Decision.UIControls.DWebService
 			}
 		}
 
-		[SoapDocumentMethod("http://decision.example/WebServices/FreeMatchingViews", Use = System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped, RequestNamespace = "http://decision.example/WebServices/", ResponseNamespace = "http://decision.example/WebServices/")]
+		[SoapDocumentMethod("http://dorveren.com/WebServices/FreeMatchingViews", Use = System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped, RequestNamespace = "http://dorveren.com/WebServices/", ResponseNamespace = "http://dorveren.com/WebServices/")]
 		public int FreeMatchingViews(string view, string userName)
 		{
 			// view comes before userName here, the reverse of RemoveExceptionByName, where
@@ -611,7 +611,7 @@ namespace Ixritra.PM.Decision.UIControls.DWebService
 
 		[SoapHeaderAttribute("LangHeaderValue")]
 		[SoapHeaderAttribute("CompressionHeaderValue")]
-		[SoapDocumentMethod("http://decision.example/WebServices/GetDimensionControllerDataset", Use = System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped, RequestNamespace = "http://decision.example/WebServices/", ResponseNamespace = "http://decision.example/WebServices/")]
+		[SoapDocumentMethod("http://dorveren.com/WebServices/GetDimensionControllerDataset", Use = System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped, RequestNamespace = "http://dorveren.com/WebServices/", ResponseNamespace = "http://dorveren.com/WebServices/")]
 		public System.Data.DataSet GetDimensionControllerDataset(string view, string userName, string password)
 		{
 			object[] results = this.Invoke("GetDimensionControllerDataset", new object[] {
@@ -661,7 +661,7 @@ namespace Ixritra.PM.Decision.UIControls.DWebService
 			}
 		}
 
-		[SoapDocumentMethod("http://decision.example/WebServices/RemoveExceptionByID", Use = System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped, RequestNamespace = "http://decision.example/WebServices/", ResponseNamespace = "http://decision.example/WebServices/")]
+		[SoapDocumentMethod("http://dorveren.com/WebServices/RemoveExceptionByID", Use = System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped, RequestNamespace = "http://dorveren.com/WebServices/", ResponseNamespace = "http://dorveren.com/WebServices/")]
 		public int RemoveExceptionByID(string connectString, string userName, int id)
 		{
 			// id is boxed as an int and written after the two strings.
@@ -712,7 +712,7 @@ namespace Ixritra.PM.Decision.UIControls.DWebService
 			}
 		}
 
-		[SoapDocumentMethod("http://decision.example/WebServices/RemoveExceptionByName", Use = System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped, RequestNamespace = "http://decision.example/WebServices/", ResponseNamespace = "http://decision.example/WebServices/")]
+		[SoapDocumentMethod("http://dorveren.com/WebServices/RemoveExceptionByName", Use = System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped, RequestNamespace = "http://dorveren.com/WebServices/", ResponseNamespace = "http://dorveren.com/WebServices/")]
 		public int RemoveExceptionByName(string connectString, string userName, string exceptionName)
 		{
 			object[] results = this.Invoke("RemoveExceptionByName", new object[] {
@@ -766,7 +766,7 @@ namespace Ixritra.PM.Decision.UIControls.DWebService
 		/// Only the language header is sent with this call.
 		/// </summary>
 		[SoapHeaderAttribute("LangHeaderValue")]
-		[SoapDocumentMethod("http://decision.example/WebServices/EvaluateExceptionByID", Use = System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped, RequestNamespace = "http://decision.example/WebServices/", ResponseNamespace = "http://decision.example/WebServices/")]
+		[SoapDocumentMethod("http://dorveren.com/WebServices/EvaluateExceptionByID", Use = System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped, RequestNamespace = "http://dorveren.com/WebServices/", ResponseNamespace = "http://dorveren.com/WebServices/")]
 		public void EvaluateExceptionByID(string viewName, string userName, string password, int id)
 		{
 			// The method returns nothing and the result array is discarded. A server fault still

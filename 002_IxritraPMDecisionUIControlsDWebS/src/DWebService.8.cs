@@ -65,14 +65,14 @@ namespace Ixritra.PM.Decision.UIControls.DWebService {
         
         /// <summary>
         /// Runs through the posted callback and receives the base class's InvokeCompletedEventArgs.
-        /// When cq is null, the outcome, including any error, is dropped without being thrown.
+        /// When EvaluateExceptionByIDCompleted has no handler, the outcome, including any error, is dropped without being thrown.
         /// </summary>
         private void OnEvaluateExceptionByIDOperationCompleted(object arg) {
-            if ((this.cq != null)) {
+            if ((this.EvaluateExceptionByIDCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs e = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 // The operation has no return value, so only the error, the cancellation flag and
                 // the user state are passed on.
-                this.cq(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
+                this.EvaluateExceptionByIDCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -133,12 +133,12 @@ namespace Ixritra.PM.Decision.UIControls.DWebService {
         }
         
         /// <summary>
-        /// When cr is null, the completion, including any error, is dropped.
+        /// When EvaluateExceptionByNameCompleted has no handler, the completion, including any error, is dropped.
         /// </summary>
         private void OnEvaluateExceptionByNameOperationCompleted(object arg) {
-            if ((this.cr != null)) {
+            if ((this.EvaluateExceptionByNameCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs e = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.cr(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
+                this.EvaluateExceptionByNameCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -206,12 +206,12 @@ namespace Ixritra.PM.Decision.UIControls.DWebService {
         
         /// <summary>
         /// Unlike the void operations, this one hands e.Results on, so the completed arguments can
-        /// carry the DataSet. When ct is null, nothing is raised.
+        /// carry the DataSet. When GetExceptionsCompleted has no handler, nothing is raised.
         /// </summary>
         private void OnGetExceptionsOperationCompleted(object arg) {
-            if ((this.ct != null)) {
+            if ((this.GetExceptionsCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs e = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ct(this, new GetExceptionsCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.GetExceptionsCompleted(this, new GetExceptionsCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -267,12 +267,12 @@ namespace Ixritra.PM.Decision.UIControls.DWebService {
         }
         
         /// <summary>
-        /// When cu is null, a failed add goes unreported.
+        /// When AddExceptionCompleted has no handler, a failed add goes unreported.
         /// </summary>
         private void OnAddExceptionOperationCompleted(object arg) {
-            if ((this.cu != null)) {
+            if ((this.AddExceptionCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs e = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.cu(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
+                this.AddExceptionCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -322,12 +322,12 @@ namespace Ixritra.PM.Decision.UIControls.DWebService {
         }
         
         /// <summary>
-        /// When cv is null, the completion, including any error, is dropped.
+        /// When SetExceptionRangesCompleted has no handler, the completion, including any error, is dropped.
         /// </summary>
         private void OnSetExceptionRangesOperationCompleted(object arg) {
-            if ((this.cv != null)) {
+            if ((this.SetExceptionRangesCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs e = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.cv(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
+                this.SetExceptionRangesCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -379,12 +379,12 @@ namespace Ixritra.PM.Decision.UIControls.DWebService {
         }
         
         /// <summary>
-        /// When cw is null, nothing is raised.
+        /// When FillInOffGridMemberUniqueNamesCompleted has no handler, nothing is raised.
         /// </summary>
         private void OnFillInOffGridMemberUniqueNamesOperationCompleted(object arg) {
-            if ((this.cw != null)) {
+            if ((this.FillInOffGridMemberUniqueNamesCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs e = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.cw(this, new FillInOffGridMemberUniqueNamesCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.FillInOffGridMemberUniqueNamesCompleted(this, new FillInOffGridMemberUniqueNamesCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -433,12 +433,12 @@ namespace Ixritra.PM.Decision.UIControls.DWebService {
         }
         
         /// <summary>
-        /// When cx is null, nothing is raised.
+        /// When FillInOffGridMemberNamesCompleted has no handler, nothing is raised.
         /// </summary>
         private void OnFillInOffGridMemberNamesOperationCompleted(object arg) {
-            if ((this.cx != null)) {
+            if ((this.FillInOffGridMemberNamesCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs e = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.cx(this, new FillInOffGridMemberNamesCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.FillInOffGridMemberNamesCompleted(this, new FillInOffGridMemberNamesCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
 
@@ -483,12 +483,12 @@ namespace Ixritra.PM.Decision.UIControls.DWebService {
         }
 
         /// <summary>
-        /// When cy is null, nothing is raised.
+        /// When GetHandleFromUniqueNameCompleted has no handler, nothing is raised.
         /// </summary>
         private void OnGetHandleFromUniqueNameOperationCompleted(object arg) {
-            if ((this.cy != null)) {
+            if ((this.GetHandleFromUniqueNameCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs e = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.cy(this, new GetHandleFromUniqueNameCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.GetHandleFromUniqueNameCompleted(this, new GetHandleFromUniqueNameCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
 
@@ -530,12 +530,12 @@ namespace Ixritra.PM.Decision.UIControls.DWebService {
         }
 
         /// <summary>
-        /// When cz is null, nothing is raised.
+        /// When GetUniqueNameFromHandleCompleted has no handler, nothing is raised.
         /// </summary>
         private void OnGetUniqueNameFromHandleOperationCompleted(object arg) {
-            if ((this.cz != null)) {
+            if ((this.GetUniqueNameFromHandleCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs e = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.cz(this, new GetUniqueNameFromHandleCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.GetUniqueNameFromHandleCompleted(this, new GetUniqueNameFromHandleCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
 
@@ -579,12 +579,12 @@ namespace Ixritra.PM.Decision.UIControls.DWebService {
         }
 
         /// <summary>
-        /// When da is null, nothing is raised.
+        /// When GetHandleFromNameCompleted has no handler, nothing is raised.
         /// </summary>
         private void OnGetHandleFromNameOperationCompleted(object arg) {
-            if ((this.da != null)) {
+            if ((this.GetHandleFromNameCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs e = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.da(this, new GetHandleFromNameCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.GetHandleFromNameCompleted(this, new GetHandleFromNameCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
 
@@ -625,12 +625,12 @@ namespace Ixritra.PM.Decision.UIControls.DWebService {
         }
 
         /// <summary>
-        /// When db is null, nothing is raised.
+        /// When GetBaseMemberCompleted has no handler, nothing is raised.
         /// </summary>
         private void OnGetBaseMemberOperationCompleted(object arg) {
-            if ((this.db != null)) {
+            if ((this.GetBaseMemberCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs e = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.db(this, new GetBaseMemberCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.GetBaseMemberCompleted(this, new GetBaseMemberCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
 
@@ -670,12 +670,12 @@ namespace Ixritra.PM.Decision.UIControls.DWebService {
         }
 
         /// <summary>
-        /// When dc is null, nothing is raised.
+        /// When TestCredentialsCompleted has no handler, nothing is raised.
         /// </summary>
         private void OnTestCredentialsOperationCompleted(object arg) {
-            if ((this.dc != null)) {
+            if ((this.TestCredentialsCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs e = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.dc(this, new TestCredentialsCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.TestCredentialsCompleted(this, new TestCredentialsCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
 
@@ -735,13 +735,13 @@ namespace Ixritra.PM.Decision.UIControls.DWebService {
         }
 
         /// <summary>
-        /// When dd is null, nothing is raised. Otherwise e.Results is passed on so the completed
+        /// When GetMembersDatasetCompleted has no handler, nothing is raised. Otherwise e.Results is passed on so the completed
         /// arguments can carry the DataSet.
         /// </summary>
         private void OnGetMembersDatasetOperationCompleted(object arg) {
-            if ((this.dd != null)) {
+            if ((this.GetMembersDatasetCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs e = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.dd(this, new GetMembersDatasetCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.GetMembersDatasetCompleted(this, new GetMembersDatasetCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
     }

@@ -8,7 +8,7 @@ namespace Ixritra.PM.Decision.UIControls.DWebService {
 [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
 [System.Diagnostics.DebuggerStepThroughAttribute()]
 [System.ComponentModel.DesignerCategoryAttribute("code")]
-[System.Web.Services.WebServiceBindingAttribute(Name="DWebServiceSoap", Namespace="http://infor.com/WebServices/")]
+[System.Web.Services.WebServiceBindingAttribute(Name="DWebServiceSoap", Namespace="http://dorveren.com/WebServices/")]
 public partial class DWebService : System.Web.Services.Protocols.SoapHttpClientProtocol {
     
     private System.Threading.SendOrPostCallback GetAccessCountOperationCompleted;
