@@ -2,8 +2,8 @@
 // (through DWServerWrapper, DWView and DimControllerWrapper), in the namespace, element names and
 // <Method>Result names of the client's proxy (002). Calls that take a connect string work on that
 // connection's view; a call that fails sets the connection's last error (GetLastErrorCode and
-// GetLastErrorString) and answers with the error code (methods that return a status) or a SOAP
-// fault (the others). GetDataset, UpdateDataset and GetDimensionControllerDataset name view, user
+// GetLastErrorString) and answers with -1 (methods that return a status), false (methods that
+// return whether they did it) or a SOAP fault (the others). GetDataset, UpdateDataset and GetDimensionControllerDataset name view, user
 // and password instead and answer a failure with a SOAP fault.
 using System;
 using System.Data;
@@ -44,7 +44,7 @@ namespace DWServer
 			return new FaultException<string>(message, new FaultReason(message), new FaultCode("Server"));
 		}
 
-		/// <summary>Runs a call that answers with a status: 0, or the error code.</summary>
+		/// <summary>Runs a call that answers with a status: 0, or -1 with the error kept as the last error.</summary>
 		private int Status(string connect, Action<View> body)
 		{
 			lock (_state.Lock)
@@ -61,7 +61,7 @@ namespace DWServer
 				{
 					session.LastErrorCode = e.Code;
 					session.LastErrorString = e.Message;
-					return e.Code;
+					return -1;
 				}
 			}
 		}
@@ -131,7 +131,7 @@ namespace DWServer
 				{
 					session.LastErrorCode = e.Code;
 					session.LastErrorString = e.Message;
-					return e.Code;
+					return -1;
 				}
 			}
 		}
@@ -510,7 +510,16 @@ namespace DWServer
 
 		[OperationContract]
 		[return: XmlElement("DeleteChartResult")]
-		public bool DeleteChart(string Connect, int ViewID) { return Value(Connect, (s, v) => v.DeleteChart(ViewID)); }
+		public bool DeleteChart(string Connect, int ViewID)
+		{
+			return Status(Connect, v =>
+			{
+				if (!v.DeleteChart(ViewID))
+				{
+					throw new DWError(ErrorCodes.BadParameter, "The chart " + ViewID + " does not exist in the view '" + v.Name + "'.");
+				}
+			}) == 0;
+		}
 
 		#endregion
 
@@ -548,7 +557,7 @@ namespace DWServer
 
 		[OperationContract]
 		[return: XmlElement("IsHeaderInSpecificListResult")]
-		public bool IsHeaderInSpecificList(string connect, int Position, int headerIdx, int NestLevel) { return Value(connect, (s, v) => v.IsHeaderInSpecificList(Position, headerIdx, NestLevel)); }
+		public bool IsHeaderInSpecificList(string connect, int Position, int headerIndex, int NestLevel) { return Value(connect, (s, v) => v.IsHeaderInSpecificList(Position, headerIndex, NestLevel)); }
 
 		[OperationContract]
 		[return: XmlElement("AddLinkFilterResult")]
@@ -600,7 +609,7 @@ namespace DWServer
 		/// </summary>
 		[OperationContract]
 		[return: XmlElement("GetEngineRequestResult")]
-		public string GetEngineRequest(string engineCode, string cultureCode, NameValue[] nameValues)
+		public string GetEngineRequest(string engineCode, string cultureCode, NameValue[] parameters)
 		{
 			if (FAEngineService.EngineType(engineCode) == EngineTypes.Unknown)
 			{
@@ -612,7 +621,7 @@ namespace DWServer
 				xml.WriteStartElement("EngineRequest");
 				xml.WriteAttributeString("Engine", engineCode);
 				xml.WriteAttributeString("Culture", cultureCode ?? string.Empty);
-				foreach (NameValue pair in nameValues ?? new NameValue[0])
+				foreach (NameValue pair in parameters ?? new NameValue[0])
 				{
 					xml.WriteStartElement("Parameter");
 					xml.WriteAttributeString("Name", pair.Name ?? string.Empty);

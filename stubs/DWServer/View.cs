@@ -18,7 +18,7 @@ namespace DWServer
 		/// <summary>The value the client sends to clear a cell.</summary>
 		private const double c_nullValueForWriteback = 2.2250738585072014E-308;
 
-		public readonly DataSet Data;
+		public DataSet Data;
 
 		public View(DataSet data)
 		{
@@ -781,14 +781,16 @@ namespace DWServer
 			DataTable source = Source(m.Groups["table"].Value);
 			string rest = m.Groups["rest"].Value;
 			string where = string.Empty;
-			Match w = Regex.Match(rest, @"\bwhere\b", RegexOptions.IgnoreCase);
+			// WHERE, AND and commas count outside [[ ]] only.
+			const string outside = @"(?![^\[]*\]\])";
+			Match w = Regex.Match(rest, @"\bwhere\b" + outside, RegexOptions.IgnoreCase);
 			if (w.Success)
 			{
 				where = rest.Substring(w.Index + w.Length);
 				rest = rest.Substring(0, w.Index);
 			}
 			IEnumerable<DataRow> rows = Rows(source);
-			foreach (string item in rest.Split(',').Select(s => s.Trim()).Where(s => s.Length > 0))
+			foreach (string item in Regex.Split(rest, "," + outside).Select(s => s.Trim()).Where(s => s.Length > 0))
 			{
 				Match set = Regex.Match(item, @"^\[\[\s*(.*?)\s*\]\]\.(\w+)$");
 				Match id = Regex.Match(item, @"^(chart|gauge|scale)\s*=\s*(-?\d+)$", RegexOptions.IgnoreCase);
@@ -814,7 +816,7 @@ namespace DWServer
 					throw new DWError(ErrorCodes.BadParameter, "Cannot read '" + item + "' in the query: " + query);
 				}
 			}
-			foreach (string condition in Regex.Split(where, @"\s+and\s+", RegexOptions.IgnoreCase).Select(s => s.Trim()).Where(s => s.Length > 0))
+			foreach (string condition in Regex.Split(where, @"\s+and\s+" + outside, RegexOptions.IgnoreCase).Select(s => s.Trim()).Where(s => s.Length > 0))
 			{
 				Match c = Regex.Match(condition, @"^(?<col>\w+)\s*(?<op>@@|@|=)\s*(?<val>.*)$", RegexOptions.Singleline);
 				if (!c.Success || !source.Columns.Contains(c.Groups["col"].Value))
@@ -924,6 +926,22 @@ namespace DWServer
 			{
 				return;
 			}
+			// A change that fails leaves the view as it was.
+			DataSet before = Data.Copy();
+			try
+			{
+				ApplyChanges(changes);
+			}
+			catch (DWError)
+			{
+				Data = before;
+				throw;
+			}
+			Data.AcceptChanges();
+		}
+
+		private void ApplyChanges(DataSet changes)
+		{
 			foreach (DataTable changed in changes.Tables)
 			{
 				foreach (DataRow row in changed.Rows.Cast<DataRow>().ToList())
@@ -957,7 +975,6 @@ namespace DWServer
 				DataRow member = Member((string)off["UniqueName"], off["Hierarchy"] as string);
 				if (member == null)
 				{
-					Data.RejectChanges();
 					throw new DWError(ErrorCodes.BadParameter, "Unknown off-grid member [[ " + off["UniqueName"] + " ]].");
 				}
 				off["Text"] = member["Text"];
@@ -965,7 +982,6 @@ namespace DWServer
 				off["Generation"] = member["Generation"];
 				off["Hierarchy"] = member["Hierarchy"];
 			}
-			Data.AcceptChanges();
 		}
 
 		private void ApplyRow(DataTable target, DataRow row)
