@@ -40,12 +40,8 @@ namespace Ixritra.PM.Decision.UIControls.DWebService {
         }
     }
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
     public delegate void GetAccessCountCompletedEventHandler(object sender, GetAccessCountCompletedEventArgs e);
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class GetAccessCountCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
         private object[] results;
@@ -63,12 +59,8 @@ namespace Ixritra.PM.Decision.UIControls.DWebService {
         }
     }
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
     public delegate void GetDatasourcePropCompletedEventHandler(object sender, GetDatasourcePropCompletedEventArgs e);
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class GetDatasourcePropCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
         private object[] results;
@@ -86,15 +78,10 @@ namespace Ixritra.PM.Decision.UIControls.DWebService {
         }
     }
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
     public delegate void SetDatasourcePropCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
     public delegate void GetLastErrorCodeCompletedEventHandler(object sender, GetLastErrorCodeCompletedEventArgs e);
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class GetLastErrorCodeCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
         private object[] results;
@@ -112,12 +99,8 @@ namespace Ixritra.PM.Decision.UIControls.DWebService {
         }
     }
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
     public delegate void GetLastErrorStringCompletedEventHandler(object sender, GetLastErrorStringCompletedEventArgs e);
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class GetLastErrorStringCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
         private object[] results;
@@ -135,12 +118,8 @@ namespace Ixritra.PM.Decision.UIControls.DWebService {
         }
     }
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
     public delegate void GetLinkModeCompletedEventHandler(object sender, GetLinkModeCompletedEventArgs e);
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class GetLinkModeCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
         private object[] results;
@@ -158,15 +137,10 @@ namespace Ixritra.PM.Decision.UIControls.DWebService {
         }
     }
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
     public delegate void SetLinkModeCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
     public delegate void GetNameCompletedEventHandler(object sender, GetNameCompletedEventArgs e);
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class GetNameCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
         private object[] results;
@@ -184,15 +158,10 @@ namespace Ixritra.PM.Decision.UIControls.DWebService {
         }
     }
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
     public delegate void SetNameCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
     public delegate void GetOmitMissingCompletedEventHandler(object sender, GetOmitMissingCompletedEventArgs e);
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class GetOmitMissingCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
         private object[] results;
@@ -210,15 +179,10 @@ namespace Ixritra.PM.Decision.UIControls.DWebService {
         }
     }
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
     public delegate void SetOmitMissingCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
     public delegate void GetRefreshStateCompletedEventHandler(object sender, GetRefreshStateCompletedEventArgs e);
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class GetRefreshStateCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
         private object[] results;
@@ -236,15 +200,10 @@ namespace Ixritra.PM.Decision.UIControls.DWebService {
         }
     }
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
     public delegate void SetRefreshStateCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
     public delegate void GetSortDirectionCompletedEventHandler(object sender, GetSortDirectionCompletedEventArgs e);
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class GetSortDirectionCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
         private object[] results;
@@ -262,15 +221,10 @@ namespace Ixritra.PM.Decision.UIControls.DWebService {
         }
     }
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
     public delegate void SetSortDirectionCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
     public delegate void GetSortModeCompletedEventHandler(object sender, GetSortModeCompletedEventArgs e);
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class GetSortModeCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
         private object[] results;
@@ -288,15 +242,10 @@ namespace Ixritra.PM.Decision.UIControls.DWebService {
         }
     }
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
     public delegate void SetSortModeCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
     public delegate void GetSupportsAlternateHierarchiesCompletedEventHandler(object sender, GetSupportsAlternateHierarchiesCompletedEventArgs e);
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class GetSupportsAlternateHierarchiesCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
         private object[] results;
@@ -314,12 +263,8 @@ namespace Ixritra.PM.Decision.UIControls.DWebService {
         }
     }
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
     public delegate void GetTypeCompletedEventHandler(object sender, GetTypeCompletedEventArgs e);
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class GetTypeCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
         private object[] results;
@@ -337,12 +282,8 @@ namespace Ixritra.PM.Decision.UIControls.DWebService {
         }
     }
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
     public delegate void GetUserNameCompletedEventHandler(object sender, GetUserNameCompletedEventArgs e);
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class GetUserNameCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
         private object[] results;
@@ -360,12 +301,8 @@ namespace Ixritra.PM.Decision.UIControls.DWebService {
         }
     }
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
     public delegate void GetWritebackEnabledCompletedEventHandler(object sender, GetWritebackEnabledCompletedEventArgs e);
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class GetWritebackEnabledCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
         private object[] results;
@@ -383,15 +320,10 @@ namespace Ixritra.PM.Decision.UIControls.DWebService {
         }
     }
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
     public delegate void SetWritebackEnabledCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
     public delegate void AddLinkFilterCompletedEventHandler(object sender, AddLinkFilterCompletedEventArgs e);
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class AddLinkFilterCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
         private object[] results;
@@ -409,12 +341,8 @@ namespace Ixritra.PM.Decision.UIControls.DWebService {
         }
     }
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
     public delegate void ClearLinkFilterCompletedEventHandler(object sender, ClearLinkFilterCompletedEventArgs e);
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class ClearLinkFilterCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
         private object[] results;
@@ -432,12 +360,8 @@ namespace Ixritra.PM.Decision.UIControls.DWebService {
         }
     }
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
     public delegate void DoneWithEQLViewCompletedEventHandler(object sender, DoneWithEQLViewCompletedEventArgs e);
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class DoneWithEQLViewCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
         private object[] results;
@@ -455,12 +379,8 @@ namespace Ixritra.PM.Decision.UIControls.DWebService {
         }
     }
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
     public delegate void DrillCompletedEventHandler(object sender, DrillCompletedEventArgs e);
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class DrillCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
         private object[] results;
@@ -478,12 +398,8 @@ namespace Ixritra.PM.Decision.UIControls.DWebService {
         }
     }
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
     public delegate void GetLinkFilterCompletedEventHandler(object sender, GetLinkFilterCompletedEventArgs e);
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class GetLinkFilterCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
         private object[] results;
@@ -501,12 +417,8 @@ namespace Ixritra.PM.Decision.UIControls.DWebService {
         }
     }
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
     public delegate void GetVirtualGridXMLDOMCompletedEventHandler(object sender, GetVirtualGridXMLDOMCompletedEventArgs e);
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class GetVirtualGridXMLDOMCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
         private object[] results;
@@ -524,12 +436,8 @@ namespace Ixritra.PM.Decision.UIControls.DWebService {
         }
     }
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
     public delegate void GetVirtualGridXMLCompletedEventHandler(object sender, GetVirtualGridXMLCompletedEventArgs e);
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class GetVirtualGridXMLCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
         private object[] results;
@@ -547,12 +455,8 @@ namespace Ixritra.PM.Decision.UIControls.DWebService {
         }
     }
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
     public delegate void GetVirtualGrid10CompletedEventHandler(object sender, GetVirtualGrid10CompletedEventArgs e);
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class GetVirtualGrid10CompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
         private object[] results;
@@ -570,12 +474,8 @@ namespace Ixritra.PM.Decision.UIControls.DWebService {
         }
     }
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
     public delegate void MoveDimensionCompletedEventHandler(object sender, MoveDimensionCompletedEventArgs e);
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class MoveDimensionCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
         private object[] results;
@@ -593,12 +493,8 @@ namespace Ixritra.PM.Decision.UIControls.DWebService {
         }
     }
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
     public delegate void RefreshLinkGroupsCompletedEventHandler(object sender, RefreshLinkGroupsCompletedEventArgs e);
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class RefreshLinkGroupsCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
         private object[] results;
@@ -616,12 +512,8 @@ namespace Ixritra.PM.Decision.UIControls.DWebService {
         }
     }
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
     public delegate void SaveViewCompletedEventHandler(object sender, SaveViewCompletedEventArgs e);
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class SaveViewCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
         private object[] results;
@@ -639,12 +531,8 @@ namespace Ixritra.PM.Decision.UIControls.DWebService {
         }
     }
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
     public delegate void SwapDimensionsCompletedEventHandler(object sender, SwapDimensionsCompletedEventArgs e);
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class SwapDimensionsCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
         private object[] results;
@@ -662,12 +550,8 @@ namespace Ixritra.PM.Decision.UIControls.DWebService {
         }
     }
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
     public delegate void UpdateExceptionsCompletedEventHandler(object sender, UpdateExceptionsCompletedEventArgs e);
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class UpdateExceptionsCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
         private object[] results;
@@ -685,12 +569,8 @@ namespace Ixritra.PM.Decision.UIControls.DWebService {
         }
     }
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
     public delegate void WritebackDataCompletedEventHandler(object sender, WritebackDataCompletedEventArgs e);
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class WritebackDataCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
         private object[] results;
@@ -708,12 +588,8 @@ namespace Ixritra.PM.Decision.UIControls.DWebService {
         }
     }
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
     public delegate void SetDatasourceCompletedEventHandler(object sender, SetDatasourceCompletedEventArgs e);
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class SetDatasourceCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
         private object[] results;
@@ -731,12 +607,8 @@ namespace Ixritra.PM.Decision.UIControls.DWebService {
         }
     }
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
     public delegate void DWConnectCompletedEventHandler(object sender, DWConnectCompletedEventArgs e);
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class DWConnectCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
         private object[] results;
@@ -754,12 +626,8 @@ namespace Ixritra.PM.Decision.UIControls.DWebService {
         }
     }
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
     public delegate void SetSortMemberCompletedEventHandler(object sender, SetSortMemberCompletedEventArgs e);
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class SetSortMemberCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
         private object[] results;
@@ -777,12 +645,8 @@ namespace Ixritra.PM.Decision.UIControls.DWebService {
         }
     }
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
     public delegate void ClearSortMembersCompletedEventHandler(object sender, ClearSortMembersCompletedEventArgs e);
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class ClearSortMembersCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
         private object[] results;
@@ -800,12 +664,8 @@ namespace Ixritra.PM.Decision.UIControls.DWebService {
         }
     }
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
     public delegate void GetProjectedDirectionCompletedEventHandler(object sender, GetProjectedDirectionCompletedEventArgs e);
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class GetProjectedDirectionCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
         private object[] results;
@@ -823,15 +683,10 @@ namespace Ixritra.PM.Decision.UIControls.DWebService {
         }
     }
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
     public delegate void SetProjectedDirectionCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
     public delegate void GetProjectedDimensionCompletedEventHandler(object sender, GetProjectedDimensionCompletedEventArgs e);
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class GetProjectedDimensionCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
         private object[] results;
@@ -849,12 +704,8 @@ namespace Ixritra.PM.Decision.UIControls.DWebService {
         }
     }
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
     public delegate void GetFocusDimensionCompletedEventHandler(object sender, GetFocusDimensionCompletedEventArgs e);
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class GetFocusDimensionCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
         private object[] results;
@@ -872,18 +723,12 @@ namespace Ixritra.PM.Decision.UIControls.DWebService {
         }
     }
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
     public delegate void EnableSpecificListCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
     public delegate void ResetSpecificListCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
     public delegate void RemoveFromSpecificListCompletedEventHandler(object sender, RemoveFromSpecificListCompletedEventArgs e);
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class RemoveFromSpecificListCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
         private object[] results;
@@ -901,12 +746,8 @@ namespace Ixritra.PM.Decision.UIControls.DWebService {
         }
     }
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
     public delegate void RemoveHeaderCompletedEventHandler(object sender, RemoveHeaderCompletedEventArgs e);
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class RemoveHeaderCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
         private object[] results;
@@ -924,12 +765,8 @@ namespace Ixritra.PM.Decision.UIControls.DWebService {
         }
     }
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
     public delegate void GetRemovedHeaderDimensionsCompletedEventHandler(object sender, GetRemovedHeaderDimensionsCompletedEventArgs e);
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class GetRemovedHeaderDimensionsCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
         private object[] results;
@@ -947,12 +784,8 @@ namespace Ixritra.PM.Decision.UIControls.DWebService {
         }
     }
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
     public delegate void GetRemovedHeadersCompletedEventHandler(object sender, GetRemovedHeadersCompletedEventArgs e);
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class GetRemovedHeadersCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
         private object[] results;
@@ -970,12 +803,8 @@ namespace Ixritra.PM.Decision.UIControls.DWebService {
         }
     }
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
     public delegate void RestoreHeadersCompletedEventHandler(object sender, RestoreHeadersCompletedEventArgs e);
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class RestoreHeadersCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
         private object[] results;
@@ -993,12 +822,8 @@ namespace Ixritra.PM.Decision.UIControls.DWebService {
         }
     }
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
     public delegate void GetSortMemberCompletedEventHandler(object sender, GetSortMemberCompletedEventArgs e);
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class GetSortMemberCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
         private object[] results;
@@ -1016,12 +841,8 @@ namespace Ixritra.PM.Decision.UIControls.DWebService {
         }
     }
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
     public delegate void GetGetDataEnabledCompletedEventHandler(object sender, GetGetDataEnabledCompletedEventArgs e);
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class GetGetDataEnabledCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
         private object[] results;
@@ -1039,15 +860,10 @@ namespace Ixritra.PM.Decision.UIControls.DWebService {
         }
     }
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
     public delegate void SetGetDataEnabledCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
     public delegate void GetGridStyleCompletedEventHandler(object sender, GetGridStyleCompletedEventArgs e);
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class GetGridStyleCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
         private object[] results;
@@ -1065,18 +881,12 @@ namespace Ixritra.PM.Decision.UIControls.DWebService {
         }
     }
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
     public delegate void SetGridStyleCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
     public delegate void RefreshGridStyleCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
     public delegate void GetOverViewStyleCompletedEventHandler(object sender, GetOverViewStyleCompletedEventArgs e);
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class GetOverViewStyleCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
         private object[] results;
@@ -1094,15 +904,10 @@ namespace Ixritra.PM.Decision.UIControls.DWebService {
         }
     }
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
     public delegate void SetOverViewStyleCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
     public delegate void GetDimControllerStyleCompletedEventHandler(object sender, GetDimControllerStyleCompletedEventArgs e);
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class GetDimControllerStyleCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
         private object[] results;
@@ -1120,15 +925,10 @@ namespace Ixritra.PM.Decision.UIControls.DWebService {
         }
     }
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
     public delegate void SetDimControllerStyleCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
     public delegate void GetChartStyleCompletedEventHandler(object sender, GetChartStyleCompletedEventArgs e);
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class GetChartStyleCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
         private object[] results;
@@ -1146,15 +946,10 @@ namespace Ixritra.PM.Decision.UIControls.DWebService {
         }
     }
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
     public delegate void SetChartStyleCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
     public delegate void GetDescriptionCompletedEventHandler(object sender, GetDescriptionCompletedEventArgs e);
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class GetDescriptionCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
         private object[] results;
@@ -1172,12 +967,8 @@ namespace Ixritra.PM.Decision.UIControls.DWebService {
         }
     }
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
     public delegate void IsSpecificListEnabledCompletedEventHandler(object sender, IsSpecificListEnabledCompletedEventArgs e);
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class IsSpecificListEnabledCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
         private object[] results;
@@ -1195,12 +986,8 @@ namespace Ixritra.PM.Decision.UIControls.DWebService {
         }
     }
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
     public delegate void ResetMemberOrderCompletedEventHandler(object sender, ResetMemberOrderCompletedEventArgs e);
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class ResetMemberOrderCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
         private object[] results;
@@ -1218,12 +1005,8 @@ namespace Ixritra.PM.Decision.UIControls.DWebService {
         }
     }
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
     public delegate void IsHeaderInSpecificListCompletedEventHandler(object sender, IsHeaderInSpecificListCompletedEventArgs e);
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class IsHeaderInSpecificListCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
         private object[] results;
@@ -1241,12 +1024,8 @@ namespace Ixritra.PM.Decision.UIControls.DWebService {
         }
     }
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
     public delegate void IsCalcNameValidCompletedEventHandler(object sender, IsCalcNameValidCompletedEventArgs e);
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class IsCalcNameValidCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
         private object[] results;
@@ -1257,12 +1036,8 @@ namespace Ixritra.PM.Decision.UIControls.DWebService {
         }
     }
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
     public delegate void LockForEditingCompletedEventHandler(object sender, LockForEditingCompletedEventArgs e);
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class LockForEditingCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
         private object[] results;
@@ -1280,12 +1055,8 @@ namespace Ixritra.PM.Decision.UIControls.DWebService {
         }
     }
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
     public delegate void UnlockForEditingCompletedEventHandler(object sender, UnlockForEditingCompletedEventArgs e);
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class UnlockForEditingCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
         private object[] results;
@@ -1303,12 +1074,8 @@ namespace Ixritra.PM.Decision.UIControls.DWebService {
         }
     }
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
     public delegate void SetCurrentPrivateViewCompletedEventHandler(object sender, SetCurrentPrivateViewCompletedEventArgs e);
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class SetCurrentPrivateViewCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
         private object[] results;
@@ -1326,12 +1093,8 @@ namespace Ixritra.PM.Decision.UIControls.DWebService {
         }
     }
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
     public delegate void SetCurrentSharedPrivateViewCompletedEventHandler(object sender, SetCurrentSharedPrivateViewCompletedEventArgs e);
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class SetCurrentSharedPrivateViewCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
         private object[] results;
@@ -1342,12 +1105,8 @@ namespace Ixritra.PM.Decision.UIControls.DWebService {
         }
     }
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
     public delegate void SetCurrentTRViewCompletedEventHandler(object sender, SetCurrentTRViewCompletedEventArgs e);
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class SetCurrentTRViewCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
         private object[] results;
@@ -1365,12 +1124,8 @@ namespace Ixritra.PM.Decision.UIControls.DWebService {
         }
     }
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
     public delegate void SetCurrentLocalViewCompletedEventHandler(object sender, SetCurrentLocalViewCompletedEventArgs e);
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class SetCurrentLocalViewCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
         private object[] results;
@@ -1388,12 +1143,8 @@ namespace Ixritra.PM.Decision.UIControls.DWebService {
         }
     }
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
     public delegate void GetDatasourceTypeCompletedEventHandler(object sender, GetDatasourceTypeCompletedEventArgs e);
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class GetDatasourceTypeCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
         private object[] results;
@@ -1411,12 +1162,8 @@ namespace Ixritra.PM.Decision.UIControls.DWebService {
         }
     }
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
     public delegate void AddChartCompletedEventHandler(object sender, AddChartCompletedEventArgs e);
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class AddChartCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
         private object[] results;
@@ -1434,12 +1181,8 @@ namespace Ixritra.PM.Decision.UIControls.DWebService {
         }
     }
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
     public delegate void DeleteChartCompletedEventHandler(object sender, DeleteChartCompletedEventArgs e);
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class DeleteChartCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
         private object[] results;
@@ -1457,12 +1200,8 @@ namespace Ixritra.PM.Decision.UIControls.DWebService {
         }
     }
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
     public delegate void AddOverviewCompletedEventHandler(object sender, AddOverviewCompletedEventArgs e);
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class AddOverviewCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
         private object[] results;
@@ -1480,12 +1219,8 @@ namespace Ixritra.PM.Decision.UIControls.DWebService {
         }
     }
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
     public delegate void GetDatasetCompletedEventHandler(object sender, GetDatasetCompletedEventArgs e);
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class GetDatasetCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
         private object[] results;
@@ -1503,12 +1238,8 @@ namespace Ixritra.PM.Decision.UIControls.DWebService {
         }
     }
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
     public delegate void UpdateRecordsetCompletedEventHandler(object sender, UpdateRecordsetCompletedEventArgs e);
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class UpdateRecordsetCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
         private object[] results;
@@ -1526,12 +1257,8 @@ namespace Ixritra.PM.Decision.UIControls.DWebService {
         }
     }
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
     public delegate void UpdateDatasetCompletedEventHandler(object sender, UpdateDatasetCompletedEventArgs e);
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class UpdateDatasetCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
         private object[] results;
@@ -1549,12 +1276,8 @@ namespace Ixritra.PM.Decision.UIControls.DWebService {
         }
     }
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
     public delegate void UpdateDatasetWithWhereCompletedEventHandler(object sender, UpdateDatasetWithWhereCompletedEventArgs e);
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class UpdateDatasetWithWhereCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
         private object[] results;
@@ -1572,12 +1295,8 @@ namespace Ixritra.PM.Decision.UIControls.DWebService {
         }
     }
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
     public delegate void FreeOldViewsCompletedEventHandler(object sender, FreeOldViewsCompletedEventArgs e);
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class FreeOldViewsCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
         private object[] results;
@@ -1595,12 +1314,8 @@ namespace Ixritra.PM.Decision.UIControls.DWebService {
         }
     }
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
     public delegate void FreeMatchingViewsCompletedEventHandler(object sender, FreeMatchingViewsCompletedEventArgs e);
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class FreeMatchingViewsCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
         private object[] results;
@@ -1618,12 +1333,8 @@ namespace Ixritra.PM.Decision.UIControls.DWebService {
         }
     }
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
     public delegate void GetDimensionControllerDatasetCompletedEventHandler(object sender, GetDimensionControllerDatasetCompletedEventArgs e);
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class GetDimensionControllerDatasetCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
         private object[] results;
@@ -1641,12 +1352,8 @@ namespace Ixritra.PM.Decision.UIControls.DWebService {
         }
     }
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
     public delegate void RemoveExceptionByIDCompletedEventHandler(object sender, RemoveExceptionByIDCompletedEventArgs e);
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class RemoveExceptionByIDCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
         private object[] results;
@@ -1664,12 +1371,8 @@ namespace Ixritra.PM.Decision.UIControls.DWebService {
         }
     }
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
     public delegate void RemoveExceptionByNameCompletedEventHandler(object sender, RemoveExceptionByNameCompletedEventArgs e);
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class RemoveExceptionByNameCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
         private object[] results;
@@ -1687,18 +1390,12 @@ namespace Ixritra.PM.Decision.UIControls.DWebService {
         }
     }
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
     public delegate void EvaluateExceptionByIDCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
     public delegate void EvaluateExceptionByNameCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
     public delegate void GetExceptionsCompletedEventHandler(object sender, GetExceptionsCompletedEventArgs e);
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class GetExceptionsCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
         private object[] results;
@@ -1716,18 +1413,12 @@ namespace Ixritra.PM.Decision.UIControls.DWebService {
         }
     }
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
     public delegate void AddExceptionCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
     public delegate void SetExceptionRangesCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
     public delegate void FillInOffGridMemberUniqueNamesCompletedEventHandler(object sender, FillInOffGridMemberUniqueNamesCompletedEventArgs e);
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class FillInOffGridMemberUniqueNamesCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
         private object[] results;
@@ -1745,12 +1436,8 @@ namespace Ixritra.PM.Decision.UIControls.DWebService {
         }
     }
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
     public delegate void FillInOffGridMemberNamesCompletedEventHandler(object sender, FillInOffGridMemberNamesCompletedEventArgs e);
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class FillInOffGridMemberNamesCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
         private object[] results;
@@ -1768,12 +1455,8 @@ namespace Ixritra.PM.Decision.UIControls.DWebService {
         }
     }
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
     public delegate void GetHandleFromUniqueNameCompletedEventHandler(object sender, GetHandleFromUniqueNameCompletedEventArgs e);
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class GetHandleFromUniqueNameCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
         private object[] results;
@@ -1791,12 +1474,8 @@ namespace Ixritra.PM.Decision.UIControls.DWebService {
         }
     }
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
     public delegate void GetUniqueNameFromHandleCompletedEventHandler(object sender, GetUniqueNameFromHandleCompletedEventArgs e);
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class GetUniqueNameFromHandleCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
         private object[] results;
@@ -1814,12 +1493,8 @@ namespace Ixritra.PM.Decision.UIControls.DWebService {
         }
     }
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
     public delegate void GetHandleFromNameCompletedEventHandler(object sender, GetHandleFromNameCompletedEventArgs e);
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class GetHandleFromNameCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
         private object[] results;
@@ -1837,12 +1512,8 @@ namespace Ixritra.PM.Decision.UIControls.DWebService {
         }
     }
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
     public delegate void GetBaseMemberCompletedEventHandler(object sender, GetBaseMemberCompletedEventArgs e);
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class GetBaseMemberCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
         private object[] results;
@@ -1860,12 +1531,8 @@ namespace Ixritra.PM.Decision.UIControls.DWebService {
         }
     }
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
     public delegate void TestCredentialsCompletedEventHandler(object sender, TestCredentialsCompletedEventArgs e);
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class TestCredentialsCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
         private object[] results;
@@ -1883,12 +1550,8 @@ namespace Ixritra.PM.Decision.UIControls.DWebService {
         }
     }
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
     public delegate void GetMembersDatasetCompletedEventHandler(object sender, GetMembersDatasetCompletedEventArgs e);
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class GetMembersDatasetCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
         private object[] results;
@@ -1906,12 +1569,8 @@ namespace Ixritra.PM.Decision.UIControls.DWebService {
         }
     }
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
     public delegate void GetMembersDatasetWithOrderCompletedEventHandler(object sender, GetMembersDatasetWithOrderCompletedEventArgs e);
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class GetMembersDatasetWithOrderCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
         private object[] results;
@@ -1922,12 +1581,8 @@ namespace Ixritra.PM.Decision.UIControls.DWebService {
         }
     }
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
     public delegate void GetPrivateMemberStylesDatasetCompletedEventHandler(object sender, GetPrivateMemberStylesDatasetCompletedEventArgs e);
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class GetPrivateMemberStylesDatasetCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
         private object[] results;
@@ -1938,12 +1593,8 @@ namespace Ixritra.PM.Decision.UIControls.DWebService {
         }
     }
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
     public delegate void GetPrivateMemberStyleCompletedEventHandler(object sender, GetPrivateMemberStyleCompletedEventArgs e);
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class GetPrivateMemberStyleCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
         private object[] results;
@@ -1954,12 +1605,8 @@ namespace Ixritra.PM.Decision.UIControls.DWebService {
         }
     }
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
     public delegate void GetPrivateMemberStylesCompletedEventHandler(object sender, GetPrivateMemberStylesCompletedEventArgs e);
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class GetPrivateMemberStylesCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
         private object[] results;
@@ -1970,12 +1617,8 @@ namespace Ixritra.PM.Decision.UIControls.DWebService {
         }
     }
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
     public delegate void GetDWCredentialsCompletedEventHandler(object sender, GetDWCredentialsCompletedEventArgs e);
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class GetDWCredentialsCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
         private object[] results;
@@ -2000,12 +1643,8 @@ namespace Ixritra.PM.Decision.UIControls.DWebService {
         }
     }
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
     public delegate void GetShapeTimeCompletedEventHandler(object sender, GetShapeTimeCompletedEventArgs e);
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class GetShapeTimeCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
         private object[] results;
@@ -2016,12 +1655,8 @@ namespace Ixritra.PM.Decision.UIControls.DWebService {
         }
     }
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
     public delegate void ExecuteEQLRequestCompletedEventHandler(object sender, ExecuteEQLRequestCompletedEventArgs e);
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class ExecuteEQLRequestCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
         private object[] results;
@@ -2032,12 +1667,8 @@ namespace Ixritra.PM.Decision.UIControls.DWebService {
         }
     }
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
     public delegate void GetEngineRequestCompletedEventHandler(object sender, GetEngineRequestCompletedEventArgs e);
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class GetEngineRequestCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
         private object[] results;
