@@ -12,7 +12,7 @@ namespace Ixritra.PM.Decision.UIControls
     /// This is a helper class. Which provide one intereface for grab screen(include desktop) shot or 
     /// create a screen image whit special size, content and color.
     /// </summary>
-    public sealed class ScreenImage
+    public sealed partial class ScreenImage
     {
         #region Local Private
 
@@ -122,11 +122,6 @@ namespace Ixritra.PM.Decision.UIControls
             }
 
             return bitmapImage;
-        }
-
-        static public Image GetTransparentImage( Size size, string content, Font font )
-        {
-            return ScreenImage.GetTransparentImage( size, content, font, Color.FromArgb( 128, 128, 128, 128 ), Color.White );
         }
 
         static public Image GetTransparentImage( Size size, string content, Font font, Color backColor, Color foreColor )

@@ -8,7 +8,7 @@ namespace Ixritra.PM.Decision.UIControls
 	/// <summary>
 	/// Summary description for MouseDownDataGridCell.
 	/// </summary>
-	public class MouseDownDataGridCell: IDisposable
+	public partial class MouseDownDataGridCell: IDisposable
 	{
 		private Rectangle _initialRegion;
 		private	Rectangle _currentRegion;

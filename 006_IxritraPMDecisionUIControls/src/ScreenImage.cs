@@ -6,7 +6,7 @@ namespace Ixritra.PM.Decision.UIControls
 	/// <summary>
 	/// creates the transparent image of a cell's text used while dragging
 	/// </summary>
-	public class ScreenImage
+	public partial class ScreenImage
 	{
 		public ScreenImage()
 		{

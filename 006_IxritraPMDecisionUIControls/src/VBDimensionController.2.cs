@@ -11,7 +11,7 @@ namespace Ixritra.PM.Decision.UIControls
     #endregion
 
 
-    public class DragAndDropDataGrid : System.Windows.Forms.DataGrid
+    public partial class DragAndDropDataGrid : System.Windows.Forms.DataGrid
     {
 
 
@@ -236,7 +236,7 @@ namespace Ixritra.PM.Decision.UIControls
                     return;
                 
                 // also the dimension left the relation grid and added a column to the data grid
-                if (!dim.DisplayButton && dim.Position == Ixritra.PM.Decision.UIControls.VirtualGridSupport.Dimension.PositionType.none)
+                if (!dim.DisplayButton && dim.Position == Ixritra.PM.Decision.UIControls.VirtualGridSupport.Dimension.PositionType.NotSet)
                     return;
 
                 // now handle the menu for members
@@ -773,7 +773,7 @@ namespace Ixritra.PM.Decision.UIControls
         {
             // A locked dimension gets both items disabled. The check marks still show its current
             // in-use state.
-            bool unlocked = (dimension.LockState == Ixritra.PM.Decision.UIControls.VirtualGridSupport.Dimension.LockType.unlocked);
+            bool unlocked = (dimension.LockState == Ixritra.PM.Decision.UIControls.VirtualGridSupport.Dimension.LockType.Unlocked);
             bool isInuse = dimension.InUse;
 
             // only need to deactivate all if its lock because
@@ -856,7 +856,7 @@ namespace Ixritra.PM.Decision.UIControls
             { 
                 // Locked dimensions ignore the menu, even though a disabled item normally cannot
                 // be clicked.
-                if (dim.LockState == Ixritra.PM.Decision.UIControls.VirtualGridSupport.Dimension.LockType.locked)
+                if (dim.LockState == Ixritra.PM.Decision.UIControls.VirtualGridSupport.Dimension.LockType.Locked)
                     return;
 
 		        if (this.InUseClicked != null)
@@ -873,7 +873,7 @@ namespace Ixritra.PM.Decision.UIControls
             try
             { 
                 // This applies the same lock rule as the "use" item.
-                if (dim.LockState == Ixritra.PM.Decision.UIControls.VirtualGridSupport.Dimension.LockType.locked)
+                if (dim.LockState == Ixritra.PM.Decision.UIControls.VirtualGridSupport.Dimension.LockType.Locked)
                     return;
 
 		        if (this.DontUseClicked != null)
@@ -883,47 +883,6 @@ namespace Ixritra.PM.Decision.UIControls
             {}
         }
         #endregion
-    }
-
-    /// <summary>
-    /// Store the datagrid position and cell's value so that no need to hit test when log in. 
-    /// Let's squeeze some more milliseconds off dragdrop.
-    /// </summary>
-    public class MouseOverCell
-    {
-        int _rowIndex;
-        int _columnIndex;
-        string _cellValue;
-
-        public MouseOverCell(int row, int column)
-        {
-            _rowIndex = row;
-            _columnIndex = column;
-        }
-        public MouseOverCell(int row, int column, string cellValue)
-        {
-            _rowIndex = row;
-            _columnIndex = column;
-            _cellValue = cellValue;
-        }
-        // property so can derive
-        public int Column 
-        {
-            get{return _columnIndex;}
-            set{_columnIndex = value;}
-        }
-
-        public int Row 
-        {
-            get{return _rowIndex;}
-            set{_rowIndex = value;}
-        }
-
-        public string Value 
-        {
-            get{return _cellValue;}
-            set{_cellValue = value;}
-        }
     }
 
     /// <summary>
