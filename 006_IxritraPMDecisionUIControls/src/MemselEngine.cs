@@ -115,7 +115,7 @@ namespace Ixritra.PM.Decision.UIControls
 
 				string query = string.Empty;
 
-				if (mode == MemberSelect.MemberSelectMode.OFF)
+				if (mode == MemberSelect.MemberSelectMode.OffGrid)
 				{
 					query = "Select UniqueName, Hierarchy, Keyword from OffGridMembers where Dimension = [[ " + dimensionUniqueName + " ]]";
 					DataTable offGridSet = _dwServerWrapper.GetDataset(query).Tables[0];
@@ -200,7 +200,7 @@ namespace Ixritra.PM.Decision.UIControls
 				DataTable keywordSet = Ixritra.PM.MemberSelection.MemSelControl.GetEmptyKeywordTable();
 
 				string query = string.Empty;
-				if (mode == MemberSelect.MemberSelectMode.OFF)
+				if (mode == MemberSelect.MemberSelectMode.OffGrid)
 				{
 					query = "Select * from Keywords where Dimension = [[ " + dimensionUniqueName + " ]] AND ResolvesToOne = [[ True ]]";
 				}
@@ -245,7 +245,7 @@ namespace Ixritra.PM.Decision.UIControls
 				string dimension     = qualifiedName;
 				string hierarchy     = selectedMembers.Rows[0]["HIERARCHY"].ToString();
 
-				if (mode == MemberSelect.MemberSelectMode.OFF)
+				if (mode == MemberSelect.MemberSelectMode.OffGrid)
 				{
 					string member  = (string)selectedMembers.Rows[0]["MEMBER"];
 					string keyword = (string)selectedMembers.Rows[0]["KEYWORD"];

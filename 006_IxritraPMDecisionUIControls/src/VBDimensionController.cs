@@ -908,10 +908,10 @@ namespace Ixritra.PM.Decision.UIControls
 						else if(sourceDim != null && dragOverDim != null && dragOverDim.InUse)
 						{
 							//allow swap for rows and columns
-							if(dragOverDim.Position == Dimension.PositionType.CHelRowHeader ||
-								dragOverDim.Position == Dimension.PositionType.CHelColumnHeader ||
-								sourceDim.Position == Dimension.PositionType.CHelRowHeader ||
-								sourceDim.Position == Dimension.PositionType.CHelColumnHeader )
+							if(dragOverDim.Position == Dimension.PositionType.Down ||
+								dragOverDim.Position == Dimension.PositionType.Across ||
+								sourceDim.Position == Dimension.PositionType.Down ||
+								sourceDim.Position == Dimension.PositionType.Across )
 							{
 								this.SetExchangeCursor();
 							}
@@ -1120,10 +1120,10 @@ namespace Ixritra.PM.Decision.UIControls
 					{
 						//For swap dimension, either the source dimension or the target dimension
 						//have to be from "Across" or "Down" dimension group.
-						if(targetDim.Position == Dimension.PositionType.CHelRowHeader ||
-							targetDim.Position == Dimension.PositionType.CHelColumnHeader ||
-							sourceDim.Position == Dimension.PositionType.CHelRowHeader ||
-							sourceDim.Position == Dimension.PositionType.CHelColumnHeader )
+						if(targetDim.Position == Dimension.PositionType.Down ||
+							targetDim.Position == Dimension.PositionType.Across ||
+							sourceDim.Position == Dimension.PositionType.Down ||
+							sourceDim.Position == Dimension.PositionType.Across )
 						{
                             string targetDimensionUniqueName = GetDimensionUniqueNameFromName(e.TargetDimensionText);
 
@@ -1290,14 +1290,14 @@ namespace Ixritra.PM.Decision.UIControls
 	
 			// Returns true only for an across or down dimension alone on its axis, meaning one
 			// group holding at most one dimension. Off-grid dimensions always give false.
-			if(dimension.Position == Dimension.PositionType.CHelColumnHeader)
+			if(dimension.Position == Dimension.PositionType.Across)
 			{
 				if(this._dimensionControllerData.AcrossDimensionGroups.Count > 1)
 					return false;			
 				else
 					return this._dimensionControllerData.AcrossDimensionGroups[0].Dimensions.Count <= 1;
 			}
-			else if(dimension.Position == Dimension.PositionType.CHelRowHeader)
+			else if(dimension.Position == Dimension.PositionType.Down)
 			{
 				if(this._dimensionControllerData.DownDimensionGroups.Count > 1)
 					return false;			
@@ -1325,8 +1325,8 @@ namespace Ixritra.PM.Decision.UIControls
 			// on dimensions
 			foreach(Dimension dim in this._dimensionControllerData.AllDimensions)
 			{
-				if(dim.Position == Dimension.PositionType.CHelColumnHeader ||
-					dim.Position == Dimension.PositionType.CHelRowHeader)
+				if(dim.Position == Dimension.PositionType.Across ||
+					dim.Position == Dimension.PositionType.Down)
 					dimensions.Add(dim);
 			}
 
@@ -1355,10 +1355,10 @@ namespace Ixritra.PM.Decision.UIControls
 					}
 
 					//checks the off grid dimensions order 
-					if(dim.LockState == Dimension.LockType.LockedDimension && 
-						dim.Position == Dimension.PositionType.OffGridDimensionOrder )
+					if(dim.LockState == Dimension.LockType.Locked && 
+						dim.Position == Dimension.PositionType.Off )
 						dims.Insert(insertAt, dim);
-					else if(dim.LockState == Dimension.LockType.LockedDimension)
+					else if(dim.LockState == Dimension.LockType.Locked)
 						dimsAccrossAndDown.Insert(0, dim);
 					else
 						dimsAccrossAndDown.Add(dim);

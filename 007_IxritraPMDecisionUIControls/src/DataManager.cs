@@ -1157,10 +1157,10 @@ namespace Ixritra.PM.Decision.UIControls
 			switch (props.PlotType)
 			{
 				case ChartProperties.PlotTypes.Line:
-				case ChartProperties.PlotTypes.XY:
+				case ChartProperties.PlotTypes.Scatter:
 					props.DisplayConnectLines = true;
 					break;
-				case ChartProperties.PlotTypes.HighLowLine:
+				case ChartProperties.PlotTypes.HighLow:
 					props.DisplayConnectLines = (bool)styleRow["ConnectLines"];
 					break;
 				default:
@@ -1183,14 +1183,14 @@ namespace Ixritra.PM.Decision.UIControls
 
 			props.Gradients = (bool)styleRow["SeriesGradients"];
 
-			ChartProperties.DisplaySettings chartGradient = ChartProperties.DisplaySettings.None;
+			ChartProperties.DisplaySettings chartGradient = ChartProperties.DisplaySettings.Off;
 			if (!props.Gradients) //false
 			{
-				chartGradient = ChartProperties.DisplaySettings.None;
+				chartGradient = ChartProperties.DisplaySettings.Off;
 			}
 			else //true
 			{
-				chartGradient = ChartProperties.DisplaySettings.Horizontal;
+				chartGradient = ChartProperties.DisplaySettings.On;
 			}
 			gradient = chartGradient;
 
@@ -1214,7 +1214,7 @@ namespace Ixritra.PM.Decision.UIControls
 			}
 			else
 			{
-				lineStyle = ChartProperties.LineStyles.None;
+				lineStyle = ChartProperties.LineStyles.Disabled;
 			}
 			props.LineStyle = lineStyle;
 
@@ -1285,7 +1285,7 @@ namespace Ixritra.PM.Decision.UIControls
 				props.SetAxisGridLineColor(axis, Color.FromArgb(tempStyleHolder));
 
 				tempStyleHolder = (int)AxisRow["GridThickness"];
-				props.SetAxisGridStyle(axis, (tempStyleHolder >= 1 ? ChartProperties.LineStyles.Solid : ChartProperties.LineStyles.None));
+				props.SetAxisGridStyle(axis, (tempStyleHolder >= 1 ? ChartProperties.LineStyles.Solid : ChartProperties.LineStyles.Disabled));
 				props.SetAxisGridLineThickness(axis, (short)tempStyleHolder);
 
 				tempStyleHolder = (int)AxisRow["LabelAngle"];
@@ -1426,7 +1426,7 @@ namespace Ixritra.PM.Decision.UIControls
 
 				tempStyleHolder = (int)seriesRow["Gradient"];
 				seriesGradientStyle = (ChartProperties.DisplaySettings)(tempStyleHolder & -3);
-				if (seriesGradientStyle != ChartProperties.DisplaySettings.Vertical
+				if (seriesGradientStyle != ChartProperties.DisplaySettings.Automatic
 					&& seriesGradientStyle != gradient)
 				{
 					props.SetSeriesGradient(index, seriesGradientStyle);
@@ -1434,9 +1434,9 @@ namespace Ixritra.PM.Decision.UIControls
 
 				if ((tempStyleHolder & 2) == 2)
 				{
-					if (seriesGradientStyle == ChartProperties.DisplaySettings.Horizontal
-						|| seriesGradientStyle == ChartProperties.DisplaySettings.Vertical
-						&& gradient == ChartProperties.DisplaySettings.Horizontal)
+					if (seriesGradientStyle == ChartProperties.DisplaySettings.On
+						|| seriesGradientStyle == ChartProperties.DisplaySettings.Automatic
+						&& gradient == ChartProperties.DisplaySettings.On)
 					{
 						tempStyleHolder = (int)seriesRow["GradientColor"];
 						gradCol = Color.FromArgb(tempStyleHolder);
@@ -1622,8 +1622,8 @@ namespace Ixritra.PM.Decision.UIControls
 				}
 
 				// Get the back color
-				if (annotation.Type == GaugeProperties.AnnotationTypes.Label ||
-					annotation.Type == GaugeProperties.AnnotationTypes.Box)
+				if (annotation.Type == GaugeProperties.AnnotationTypes.Title ||
+					annotation.Type == GaugeProperties.AnnotationTypes.Text)
 				{
 					if (!row["BackColor"].Equals(System.DBNull.Value))
 					{
@@ -1660,7 +1660,7 @@ namespace Ixritra.PM.Decision.UIControls
 						}
 					}
 
-					if (annotation.Type == GaugeProperties.AnnotationTypes.Label
+					if (annotation.Type == GaugeProperties.AnnotationTypes.Title
 						&& !annotation.Constant)
 					{
 						props.Title = _virtualGrid.GaugeProperties.Title;

@@ -22,7 +22,8 @@ namespace Ixritra.PM.Decision.UIControls.VirtualGridSupport
 			Title,
 			Footnote,
 			Text,
-			Image
+			Image,
+			Dashboard
 		}
 		public enum Borders
 		{
