@@ -87,7 +87,7 @@ namespace Ixritra.PM.Decision.DWObjects
             }
             
             _memberSelectReadOnlyMode = this.GetMemberSelectReadOnlyMode(MemberSelectReadOnlyMode);
-            _dimControllerForm = new DisplayDimensionControllerForm(Ixritra.PM.Decision.UIControls.VBDimensionController.AlignStyle.Down, 
+            _dimControllerForm = new DisplayDimensionControllerForm(Ixritra.PM.Decision.UIControls.VBDimensionController.AlignStyle.Vertical, 
                 _dwServerWrapper, this._viewname,"");
 
             _dimControllerForm.MemberSelectReadOnlyMode = _memberSelectReadOnlyMode;
@@ -145,7 +145,7 @@ namespace Ixritra.PM.Decision.DWObjects
                 return;
             }
 
-            if (sender != null && e.MemberSelectMode == Ixritra.PM.Decision.UIControls.MemberSelect.MemberSelectMode.SelectOnGridOffGridMembers)
+            if (sender != null && e.MemberSelectMode == Ixritra.PM.Decision.UIControls.MemberSelect.MemberSelectMode.OffGrid)
             {
                 ((Ixritra.PM.Decision.UIControls.VBDimensionController)sender).Reload();
             }
@@ -210,7 +210,7 @@ namespace Ixritra.PM.Decision.DWObjects
         private void DisplayMemberSelect(string dimensionUniqueName, MemberSelect.MemberSelectMode mode)
         {
             DrillModeType previousDrillMode = this.GetDrillMode(dimensionUniqueName);
-            if (previousDrillMode == DrillModeType.SelectFromDimGroup)
+            if (previousDrillMode == DrillModeType.MemberSelect)
             {
                 return;
             }
@@ -232,35 +232,35 @@ namespace Ixritra.PM.Decision.DWObjects
             {
                 memberSelectForm.RespectGrayed = true;
             }
-            if (_memberSelectReadOnlyMode == MemberSelect.MemberSelectReadOnlyMode.RestrictedByDataSourceOnly)
+            if (_memberSelectReadOnlyMode == MemberSelect.MemberSelectReadOnlyMode.RestrictedByDatasourceOnly)
             {
                 memberSelectForm.RespectNonSelectable = true;
             }
             System.Windows.Forms.DialogResult dialogResult = memberSelectForm.ShowDialog(_dimControllerForm);
             if (dialogResult == System.Windows.Forms.DialogResult.OK)
             {
-                if (previousDrillMode != DrillModeType.Notset)
+                if (previousDrillMode != DrillModeType.Disabled)
                 {
                     //set the drill mode to not set while applying the members.  Drill mode and slices don't work well together, copied from Favorites.NET
-                    this.SetDrillMode(dimensionUniqueName, DrillModeType.Notset);
+                    this.SetDrillMode(dimensionUniqueName, DrillModeType.Disabled);
                 }
 
                 memselEngine.ApplySelectedMembers(memberSelectForm.SelectedMembers, mode);
 
-                if (previousDrillMode != DrillModeType.Notset)
+                if (previousDrillMode != DrillModeType.Disabled)
                 {
                     //put the drill mode back to its previous value
                     this.SetDrillMode(dimensionUniqueName, previousDrillMode);
                 }
 
-                if (mode == MemberSelect.MemberSelectMode.SelectOnGridMembers)
+                if (mode == MemberSelect.MemberSelectMode.OnGrid)
                 {
                     if (this.OnOnGridMemberChanged != null)
                     {
                         this.OnOnGridMemberChanged(this._viewname);
                     }
                 }
-                else if (mode == MemberSelect.MemberSelectMode.SelectOnGridOffGridMembers)
+                else if (mode == MemberSelect.MemberSelectMode.OffGrid)
                 {
                     if (this.OnOffGridMemberChanged != null)
                     {
@@ -289,7 +289,7 @@ namespace Ixritra.PM.Decision.DWObjects
 
             if ((bool)table.Rows[0]["DrillingEnabled"] == false)
             {
-                return DrillModeType.Notset; //drill mode not enabled
+                return DrillModeType.Disabled; //drill mode not enabled
             }
             else
             {
@@ -335,13 +335,13 @@ namespace Ixritra.PM.Decision.DWObjects
                     //except that only the denied members are shown in the hierarchy
                     //permitted view moved to the levels screen en masse enabled is false
                 case RESTRICTEDBYDATASOURCEONLY:
-                    return MemberSelect.MemberSelectReadOnlyMode.RestrictedByDataSourceOnly;
+                    return MemberSelect.MemberSelectReadOnlyMode.RestrictedByDatasourceOnly;
                     //unrestrictedwithindicatorbydatasourceonly same as unrestricted withindicator
                     //except that the indicators for whether the member is in the datasource are
                     //only displayed in the tree not on the hierarchy screen
                     //permitted view moved to the levels screen en masse enabled is true
                 case UNRESTRICTEDWITHINDICATORBYDATASOURCEONLY:
-                    return MemberSelect.MemberSelectReadOnlyMode.UnrestrictedWithIndicatorByDataSourceOnly;
+                    return MemberSelect.MemberSelectReadOnlyMode.UnrestrictedWithIndicatorByDatasourceOnly;
                 default:
                     throw new System.ArgumentException("Invalid value for member select mode - " + MemberSelectMode);
             }
@@ -351,11 +351,11 @@ namespace Ixritra.PM.Decision.DWObjects
         {
             if (mode == 0)
             {
-                return MemberSelect.MemberSelectMode.SelectOnGridOffGridMembers;
+                return MemberSelect.MemberSelectMode.OffGrid;
             }
             else
             {
-                return MemberSelect.MemberSelectMode.SelectOnGridMembers;
+                return MemberSelect.MemberSelectMode.OnGrid;
             }
         }
 
