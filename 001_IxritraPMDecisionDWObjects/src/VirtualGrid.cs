@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Collections;
-using Common;
 using System.Drawing;
 using System.Collections.Generic;
 using System.Linq;

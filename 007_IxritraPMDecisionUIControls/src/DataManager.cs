@@ -9,8 +9,6 @@ using System.Threading;
 
 using Ixritra.PM.Decision.UIControls.VirtualGridSupport;
 using Ixritra.PM.Diagnostics;
-using Ixritra.PM.UIControls;
-using Ixritra.PM.Graphics;
 using Ixritra.PM;
 
 namespace Ixritra.PM.Decision.UIControls

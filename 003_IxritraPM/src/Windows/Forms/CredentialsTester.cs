@@ -10,8 +10,8 @@ namespace Ixritra.PM.Windows.Forms
     {
         Unknown,
         ValidCredentials,
-        InvalidCredentials,
-        InvalidProxyCredentials,
+        ServiceInvalid,
+        ProxyInvalid,
     }
 
     /// <summary>

@@ -6,9 +6,9 @@ namespace Ixritra.PM.Windows.Forms
     public enum LoginState
     {
         /// <summary>
-        /// The login state is unknown.
+        /// No login has been attempted yet.
         /// </summary>
-        Unknown,
+        LoginNotAttempted,
         /// <summary>
         /// The user has cancelled the login process.
         /// </summary>
@@ -23,6 +23,6 @@ namespace Ixritra.PM.Windows.Forms
         /// The user has created an online connection to
         /// Performance Management.
         /// </summary>
-        Online,
+        Login,
     }
 }
