@@ -826,22 +826,12 @@ namespace Ixritra.PM.Decision.UIControls
 						data.OffGridDimensions.Add(dim);
 						break;
 					case Dimension.PositionType.Across:
-						if (dimensionAcrossCount > 1)
-						{
-							// Dim group index is not 0
-							data.OffGridDimensions.Add(dim);
-						}
 						if (dim.PositionIndex == 0)
 						{
 							data.AcrossDimensionGroups[dim.DimensionGroupIndex].Dimensions.Add(dim);
 						}
 						break;
 					case Dimension.PositionType.Down:
-						if (dimensionDownCount > 1)
-						{
-							// Dim group index is not 0
-							data.OffGridDimensions.Add(dim);
-						}
 						if (dim.PositionIndex == 0)
 						{
 							data.DownDimensionGroups[dim.DimensionGroupIndex].Dimensions.Add(dim);
@@ -1867,7 +1857,8 @@ namespace Ixritra.PM.Decision.UIControls
 
 				/* PROCESS THE SCALE ZONES */
 
-				DataSet scaleZoneDataset = _dwServerWrapper.GetDataset("SELECT * FROM GaugeZones, gauge=" + id.ToString());
+				DataSet scaleZoneDataset = _dwServerWrapper.GetDataset("SELECT * FROM GaugeZones, gauge=" + id.ToString()
+					+ ", scale=" + scaleID.ToString());
 				DataTable scaleZoneTable = scaleZoneDataset.Tables[0];
 
 				foreach (DataRow zoneRow in scaleZoneTable.Rows)
