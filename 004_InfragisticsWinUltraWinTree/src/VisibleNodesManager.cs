@@ -372,6 +372,16 @@ namespace Infragistics.Win.UltraWinTree
 		}
 		#endregion IsNodeViewable
 
+		#region IsMetricsValid
+		/// <summary>
+		/// True when the visible nodes list and the scroll size are up to date.
+		/// </summary>
+		internal bool IsMetricsValid()
+		{
+			return !this.isDirty && !this.isScrollSizeDirty;
+		}
+		#endregion IsMetricsValid
+
 		#region ScrollSize
 		internal Size ScrollSize
 		{

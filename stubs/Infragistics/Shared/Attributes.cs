@@ -1,0 +1,37 @@
+// Stand-in for the vendor base library (Infragistics.Shared), written from the tree control's calls only.
+using System;
+using System.ComponentModel;
+
+namespace Infragistics.Shared
+{
+	/// <summary>
+	/// Design-time description given by a resource name. The stand-in shows the name itself: design-time
+	/// descriptions have no texts in its resource.
+	/// </summary>
+	[AttributeUsage( AttributeTargets.All )]
+	public sealed class LocalizedDescriptionAttribute : DescriptionAttribute
+	{
+		public LocalizedDescriptionAttribute( string name ) : base( name ) { }
+	}
+
+	/// <summary>
+	/// Design-time category given by a resource name ("LC_Appearance" shows as "Appearance").
+	/// </summary>
+	[AttributeUsage( AttributeTargets.All )]
+	public sealed class LocalizedCategoryAttribute : CategoryAttribute
+	{
+		public LocalizedCategoryAttribute( string name ) : base( name ) { }
+
+		protected override string GetLocalizedString( string value )
+		{
+			return value.StartsWith( "LC_" ) ? value.Substring( 3 ) : value;
+		}
+	}
+
+	/// <summary>
+	/// Marker of the vendor's licensed components. It has no members and nothing checks it.
+	/// </summary>
+	public interface IUltraLicensedComponent
+	{
+	}
+}
