@@ -65,7 +65,6 @@ namespace Ixritra.Host
 						e = e.InnerException;
 					}
 					Console.WriteLine("error: " + e.Message);
-					PrintLastError();
 				}
 			}
 			return 0;
@@ -113,7 +112,8 @@ namespace Ixritra.Host
 			MethodInfo method = null;
 			foreach (MethodInfo candidate in target.GetType().GetMethods(BindingFlags.Public | BindingFlags.Instance))
 			{
-				if (candidate.Name == member && candidate.GetParameters().Length == tokens.Count - 1)
+				// out parameters take no argument
+				if (candidate.Name == member && Array.FindAll(candidate.GetParameters(), p => !p.IsOut).Length == tokens.Count - 1)
 				{
 					method = candidate;
 				}
@@ -124,10 +124,10 @@ namespace Ixritra.Host
 			}
 			ParameterInfo[] parameters = method.GetParameters();
 			object[] values = new object[parameters.Length];
-			for (int index = 0; index < parameters.Length; index++)
+			for (int index = 0, token = 1; index < parameters.Length; index++)
 			{
 				Type type = parameters[index].ParameterType;
-				values[index] = parameters[index].IsOut ? null : Arg(tokens[index + 1], type.IsByRef ? type.GetElementType() : type);
+				values[index] = parameters[index].IsOut ? null : Arg(tokens[token++], type.IsByRef ? type.GetElementType() : type);
 			}
 			object result = method.Invoke(target, values);
 			for (int index = 0; index < parameters.Length; index++)
@@ -258,8 +258,19 @@ namespace Ixritra.Host
 		// down headers and its cells.
 		private static void PrintGrid(DWVirtualGrid grid)
 		{
-			int rows = grid.GridDataRowCount;
-			int columns = grid.GridDataColCount;
+			int rows;
+			int columns;
+			try
+			{
+				rows = grid.GridDataRowCount;
+				columns = grid.GridDataColCount;
+			}
+			catch (Exception e)
+			{
+				// a gauge has no axes to lay out
+				Console.WriteLine("grid without data cells (" + e.Message.Split('\n')[0] + ")");
+				return;
+			}
 			Console.WriteLine("grid " + rows + " x " + columns);
 			for (int nest = 0; grid.SetActiveCellByHeader(DWVirtualGrid.DW_ACROSS, nest, 0) == 0; nest++)
 			{

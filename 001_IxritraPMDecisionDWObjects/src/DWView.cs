@@ -796,6 +796,7 @@ namespace Ixritra.PM.Decision.DWObjects
 			if (!_queryToRecordset.Contains(query))
 			{
 				TraceFormat.Warning("Did not have stored dataset for query '" + query + "'. Can't update recordset.");
+				return false;
 			}
 			if (updatedRecordset.Fields[RowState] == null)
 			{
