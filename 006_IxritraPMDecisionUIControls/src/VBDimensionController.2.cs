@@ -493,6 +493,11 @@ namespace Ixritra.PM.Decision.UIControls
 
             tableStyle.RowHeadersVisible = false;
 
+            // The old style is replaced rather than added to, because AutoSizeColumnWidth reads
+            // TableStyles[0].
+            TableStyles.Clear();
+            TableStyles.Add(tableStyle);
+
             // start off with the initial rectangle
             Rectangle rect = GetCellBounds(0,0);
             int rows = ((DataSet)DataSource).Tables[c_tableName].Rows.Count;
@@ -510,11 +515,6 @@ namespace Ixritra.PM.Decision.UIControls
                 // make the width correct for the scroll bar
                 this.Height += rect.Top;
             }
-
-            // The old style is replaced rather than added to, because AutoSizeColumnWidth reads
-            // TableStyles[0].
-            TableStyles.Clear();
-            TableStyles.Add(tableStyle);
 
             // This keeps the width from before auto-sizing. If auto-sizing narrowed the control,
             // the old width is restored and the columns are re-fitted without changing the
@@ -626,11 +626,11 @@ namespace Ixritra.PM.Decision.UIControls
 
                         ToggleEnableRightClickMenu(dim);
 
-                        // Show the context menu, use the point from the mouse click event
-                        this.ContextMenu.Show(this, new Point(e.X,e.Y));	
-
                         // later to determine what did they right click on
                         _rightClickedDimension = dim;
+
+                        // Show the context menu, use the point from the mouse click event
+                        this.ContextMenu.Show(this, new Point(e.X,e.Y));	
                         this._isRightClicked = false;
                     }
                 }
