@@ -843,6 +843,8 @@ namespace Infragistics.Win.UltraWinTree
 		/// <summary>Expands every node that has child nodes.</summary>
 		public void ExpandAll()
 		{
+			// The visible nodes are rebuilt once afterwards rather than updated for every node.
+			this.VisibleNodesManager.IsDirty = true;
 			this.nodes.ExpandAll();
 		}
 

@@ -628,6 +628,10 @@ namespace Infragistics.Win.UltraWinTree
 		/// <summary>Expands the node and all its descendants that have child nodes.</summary>
 		public void ExpandAll()
 		{
+			// The visible nodes are rebuilt once afterwards rather than updated for every node.
+			if ( this.control != null )
+				this.control.VisibleNodesManager.IsDirty = true;
+
 			this.ExpandAll( ExpandAllType.OnlyNodesWithChildren );
 		}
 

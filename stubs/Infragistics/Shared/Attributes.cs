@@ -15,17 +15,12 @@ namespace Infragistics.Shared
 	}
 
 	/// <summary>
-	/// Design-time category given by a resource name ("LC_Appearance" shows as "Appearance").
+	/// Design-time category given by a resource name, shown as the name itself.
 	/// </summary>
 	[AttributeUsage( AttributeTargets.All )]
 	public sealed class LocalizedCategoryAttribute : CategoryAttribute
 	{
 		public LocalizedCategoryAttribute( string name ) : base( name ) { }
-
-		protected override string GetLocalizedString( string value )
-		{
-			return value.StartsWith( "LC_" ) ? value.Substring( 3 ) : value;
-		}
 	}
 
 	/// <summary>

@@ -160,10 +160,5 @@ namespace Infragistics.Shared
 
 			return null;
 		}
-
-		public bool Exists( string key )
-		{
-			return this.GetItem( key ) != null;
-		}
 	}
 }

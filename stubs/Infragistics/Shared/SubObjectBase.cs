@@ -100,11 +100,6 @@ namespace Infragistics.Shared
 		}
 
 		/// <summary>
-		/// True when someone listens to this object's changes.
-		/// </summary>
-		protected bool HasListeners { get { return this.subObjectPropChanged != null; } }
-
-		/// <summary>
 		/// Any object the application keeps with this one.
 		/// </summary>
 		[DesignerSerializationVisibility( DesignerSerializationVisibility.Hidden )]
@@ -112,23 +107,12 @@ namespace Infragistics.Shared
 		public object Tag
 		{
 			get { return this.tag; }
-			set
-			{
-				if ( this.tag != value )
-				{
-					this.tag = value;
-				}
-			}
+			set { this.tag = value; }
 		}
 
 		protected internal bool ShouldSerializeTag()
 		{
 			return this.tag != null && this.tag.GetType().IsSerializable;
-		}
-
-		public void ResetTag()
-		{
-			this.tag = null;
 		}
 
 		protected void SerializeTag( SerializationInfo info )

@@ -16,7 +16,6 @@ namespace Infragistics.Win
 		public Color ForeColor;
 		public Color BorderColor;
 		public Image ImageBackground;
-		public DefaultableBoolean FontBold;
 	}
 
 	/// <summary>Identifies the appearance property that changed.</summary>
@@ -28,8 +27,7 @@ namespace Infragistics.Win
 		BorderColor,
 		BackGradientStyle,
 		ImageBackground,
-		ThemedElementAlpha,
-		FontBold
+		ThemedElementAlpha
 	}
 
 	/// <summary>
@@ -45,7 +43,6 @@ namespace Infragistics.Win
 		private GradientStyle backGradientStyle = GradientStyle.Default;
 		private Image imageBackground;
 		private Alpha themedElementAlpha = Alpha.Default;
-		private DefaultableBoolean fontBold = DefaultableBoolean.Default;
 
 		public Color BackColor
 		{
@@ -89,19 +86,12 @@ namespace Infragistics.Win
 			set { if ( this.themedElementAlpha != value ) { this.themedElementAlpha = value; this.NotifyPropChange( AppearancePropIds.ThemedElementAlpha ); } }
 		}
 
-		public DefaultableBoolean FontBold
-		{
-			get { return this.fontBold; }
-			set { if ( this.fontBold != value ) { this.fontBold = value; this.NotifyPropChange( AppearancePropIds.FontBold ); } }
-		}
-
 		/// <summary>True when any property is set.</summary>
 		public bool ShouldSerialize()
 		{
 			return this.backColor != Color.Empty || this.backColor2 != Color.Empty || this.foreColor != Color.Empty
 				|| this.borderColor != Color.Empty || this.backGradientStyle != GradientStyle.Default
-				|| this.imageBackground != null || this.themedElementAlpha != Alpha.Default
-				|| this.fontBold != DefaultableBoolean.Default;
+				|| this.imageBackground != null || this.themedElementAlpha != Alpha.Default;
 		}
 
 		public void Reset()
@@ -110,7 +100,6 @@ namespace Infragistics.Win
 			this.backGradientStyle = GradientStyle.Default;
 			this.imageBackground = null;
 			this.themedElementAlpha = Alpha.Default;
-			this.fontBold = DefaultableBoolean.Default;
 			this.NotifyPropChange( AppearancePropIds.BackColor );
 		}
 
@@ -140,11 +129,6 @@ namespace Infragistics.Win
 				appearance.ImageBackground = this.imageBackground;
 				requestedProps &= ~AppearancePropFlags.ImageBackground;
 			}
-			if ( ( requestedProps & AppearancePropFlags.FontBold ) != 0 && this.fontBold != DefaultableBoolean.Default )
-			{
-				appearance.FontBold = this.fontBold;
-				requestedProps &= ~AppearancePropFlags.FontBold;
-			}
 		}
 
 		internal void CopyFrom( AppearanceBase source )
@@ -156,7 +140,6 @@ namespace Infragistics.Win
 			this.backGradientStyle = source.backGradientStyle;
 			this.imageBackground = source.imageBackground;
 			this.themedElementAlpha = source.themedElementAlpha;
-			this.fontBold = source.fontBold;
 		}
 	}
 
@@ -167,11 +150,6 @@ namespace Infragistics.Win
 	public class Appearance : AppearanceBase, ISerializable
 	{
 		public Appearance() { }
-
-		public Appearance( string key )
-		{
-			this.Key = key;
-		}
 
 		protected Appearance( SerializationInfo info, StreamingContext context )
 		{
@@ -186,7 +164,6 @@ namespace Infragistics.Win
 					case "BorderColor": this.BorderColor = (Color)Utils.DeserializeProperty( entry, typeof( Color ), Color.Empty ); break;
 					case "BackGradientStyle": this.BackGradientStyle = (GradientStyle)Utils.DeserializeProperty( entry, typeof( GradientStyle ), GradientStyle.Default ); break;
 					case "ThemedElementAlpha": this.ThemedElementAlpha = (Alpha)Utils.DeserializeProperty( entry, typeof( Alpha ), Alpha.Default ); break;
-					case "FontBold": this.FontBold = (DefaultableBoolean)Utils.DeserializeProperty( entry, typeof( DefaultableBoolean ), DefaultableBoolean.Default ); break;
 					case "Tag": this.DeserializeTag( entry ); break;
 				}
 			}
@@ -201,7 +178,6 @@ namespace Infragistics.Win
 			if ( this.BorderColor != Color.Empty ) Utils.SerializeProperty( info, "BorderColor", this.BorderColor );
 			if ( this.BackGradientStyle != GradientStyle.Default ) Utils.SerializeProperty( info, "BackGradientStyle", this.BackGradientStyle );
 			if ( this.ThemedElementAlpha != Alpha.Default ) Utils.SerializeProperty( info, "ThemedElementAlpha", this.ThemedElementAlpha );
-			if ( this.FontBold != DefaultableBoolean.Default ) Utils.SerializeProperty( info, "FontBold", this.FontBold );
 			this.SerializeTag( info );
 		}
 	}
@@ -228,21 +204,12 @@ namespace Infragistics.Win
 
 		public Appearance this[int index] { get { return (Appearance)this.GetItem( index ); } }
 
-		public Appearance this[string key] { get { return (Appearance)this.GetItem( key ); } }
-
 		public int Add( Appearance appearance )
 		{
 			appearance.SubObjectPropChanged += this.SubObjectPropChangeHandler;
 			int index = this.InternalAdd( appearance );
 			this.NotifyPropChange( AppearancePropIds.BackColor );
 			return index;
-		}
-
-		public Appearance Add( string key )
-		{
-			Appearance appearance = new Appearance( key );
-			this.Add( appearance );
-			return appearance;
 		}
 
 		public bool ShouldSerialize()

@@ -39,10 +39,23 @@ namespace Infragistics.Win
 			}
 		}
 
+		private bool isDrawing;
+
+		/// <summary>True while the control paints; layout changes then need no new repaint.</summary>
+		internal bool IsDrawing { get { return this.isDrawing; } }
+
 		internal void Draw( Graphics graphics, Rectangle invalidRect, bool focused )
 		{
-			this.VerifyChildElements();
-			this.DrawElement( graphics, invalidRect, this.Rect, this.control.Font, focused );
+			this.isDrawing = true;
+			try
+			{
+				this.VerifyChildElements();
+				this.DrawElement( graphics, invalidRect, this.Rect, this.control.Font, focused );
+			}
+			finally
+			{
+				this.isDrawing = false;
+			}
 		}
 
 		#region Keys

@@ -67,7 +67,6 @@ namespace Infragistics.Win
 		ForeColor = 2,
 		BorderColor = 4,
 		ImageBackground = 8,
-		FontBold = 16,
-		AllRender = BackColor | ForeColor | BorderColor | ImageBackground | FontBold
+		AllRender = BackColor | ForeColor | BorderColor | ImageBackground
 	}
 }

@@ -30,17 +30,17 @@ namespace Infragistics.Win
 			this.specialKeysRequired = specialKeysRequired;
 		}
 
-		public Keys KeyCode { get { return this.keyCode; } set { this.keyCode = value; } }
+		public Keys KeyCode { get { return this.keyCode; } }
 
-		public Enum ActionCode { get { return this.actionCode; } set { this.actionCode = value; } }
+		public Enum ActionCode { get { return this.actionCode; } }
 
-		public long StateDisallowed { get { return this.stateDisallowed; } set { this.stateDisallowed = value; } }
+		public long StateDisallowed { get { return this.stateDisallowed; } }
 
-		public long StateRequired { get { return this.stateRequired; } set { this.stateRequired = value; } }
+		public long StateRequired { get { return this.stateRequired; } }
 
-		public SpecialKeys SpecialKeysDisallowed { get { return this.specialKeysDisallowed; } set { this.specialKeysDisallowed = value; } }
+		public SpecialKeys SpecialKeysDisallowed { get { return this.specialKeysDisallowed; } }
 
-		public SpecialKeys SpecialKeysRequired { get { return this.specialKeysRequired; } set { this.specialKeysRequired = value; } }
+		public SpecialKeys SpecialKeysRequired { get { return this.specialKeysRequired; } }
 	}
 
 	/// <summary>
@@ -79,10 +79,6 @@ namespace Infragistics.Win
 			{
 				this.mappings = mappings;
 			}
-
-			public int Count { get { return this.mappings.Length; } }
-
-			public ActionStateMapping this[int index] { get { return this.mappings[index]; } }
 
 			/// <summary>True when one of the rows for the action allows it in the state.</summary>
 			public bool IsActionAllowed( Enum actionCode, long currentState )

@@ -148,7 +148,7 @@ namespace Infragistics.Win
 	}
 
 	/// <summary>A tool tip shown over a control at a place the control chooses.</summary>
-	public class ToolTip : IDisposable
+	public class ToolTip
 	{
 		private readonly Control owner;
 		private readonly System.Windows.Forms.ToolTip tip = new System.Windows.Forms.ToolTip();
@@ -197,11 +197,6 @@ namespace Infragistics.Win
 		{
 			if ( !this.owner.IsDisposed )
 				this.tip.Hide( this.owner );
-		}
-
-		public void Dispose()
-		{
-			this.tip.Dispose();
 		}
 	}
 }

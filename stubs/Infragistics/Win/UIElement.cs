@@ -14,9 +14,7 @@ namespace Infragistics.Win
 		public Graphics Graphics;
 		public AppearanceData AppearanceData;
 		public Rectangle InvalidRect;
-		public UIElement Element;
 		public Font Font;
-		public bool ControlFocused;
 	}
 
 	/// <summary>
@@ -27,17 +25,13 @@ namespace Infragistics.Win
 		public MouseButtons Button;
 		public int X;
 		public int Y;
-		public int Clicks;
 
 		public MouseMessageInfo( MouseEventArgs e )
 		{
 			this.Button = e.Button;
 			this.X = e.X;
 			this.Y = e.Y;
-			this.Clicks = e.Clicks;
 		}
-
-		public Point Point { get { return new Point( this.X, this.Y ); } }
 	}
 
 	/// <summary>Names the element an event is about.</summary>
@@ -74,11 +68,6 @@ namespace Infragistics.Win
 			this.list.Remove( element );
 		}
 
-		public void Clear()
-		{
-			this.list.Clear();
-		}
-
 		public IEnumerator GetEnumerator()
 		{
 			return this.list.GetEnumerator();
@@ -104,11 +93,6 @@ namespace Infragistics.Win
 		protected UIElement( UIElement parent )
 		{
 			this.parent = parent;
-		}
-
-		protected UIElement( UIElement parent, object primaryContext ) : this( parent )
-		{
-			this.primaryContext = primaryContext;
 		}
 
 		public UIElement Parent { get { return this.parent; } }
@@ -370,8 +354,13 @@ namespace Infragistics.Win
 		{
 		}
 
+		/// <summary>Repaints the element, unless the control is painting already.</summary>
 		public void Invalidate()
 		{
+			ControlUIElementBase controlElement = this.ControlElement;
+			if ( controlElement != null && controlElement.IsDrawing )
+				return;
+
 			Control control = this.Control;
 			if ( control != null && control.IsHandleCreated && !control.IsDisposed )
 				control.Invalidate( this.rect );
@@ -388,11 +377,6 @@ namespace Infragistics.Win
 		{
 			if ( this.parent != null )
 				this.parent.InitAppearance( ref appearance, ref requestedProps );
-		}
-
-		public void ResolveAppearance( ref AppearanceData appearance, ref AppearancePropFlags requestedProps )
-		{
-			this.InitAppearance( ref appearance, ref requestedProps );
 		}
 
 		/// <summary>True when the element draws a focus rectangle while its control has focus.</summary>
@@ -472,16 +456,12 @@ namespace Infragistics.Win
 			UIElementDrawParams drawParams = new UIElementDrawParams();
 			drawParams.Graphics = graphics;
 			drawParams.InvalidRect = invalidRect;
-			drawParams.Element = this;
-			drawParams.ControlFocused = controlFocused;
 
 			AppearanceData appearance = new AppearanceData();
 			AppearancePropFlags requested = AppearancePropFlags.AllRender;
 			this.InitAppearance( ref appearance, ref requested );
 			drawParams.AppearanceData = appearance;
 			drawParams.Font = font;
-			if ( appearance.FontBold == DefaultableBoolean.True && font != null && !font.Bold )
-				drawParams.Font = new Font( font, FontStyle.Bold );
 
 			System.Drawing.Drawing2D.GraphicsState state = graphics.Save();
 			try
@@ -502,8 +482,6 @@ namespace Infragistics.Win
 			finally
 			{
 				graphics.Restore( state );
-				if ( drawParams.Font != font )
-					drawParams.Font.Dispose();
 			}
 
 			if ( this.childElementsCollection != null )
