@@ -275,9 +275,28 @@ namespace Infragistics.Win.UltraWinTree
 			{
 				this.UIElement.DirtyChildElements();
 				this.Invalidate();
+				return;
 			}
-			else
-				this.NotifyPropChange( PropertyIds.Override, propChange );
+
+			// A new sort order in the tree's override or a level's override sorts the nodes again.
+			for ( PropChangeInfo change = propChange; change != null; change = change.Trigger )
+			{
+				if ( change.PropId is PropertyIds && ( (PropertyIds)change.PropId == PropertyIds.Sort || (PropertyIds)change.PropId == PropertyIds.SortComparer ) )
+				{
+					this.ApplySort( this.nodes );
+					break;
+				}
+			}
+
+			this.NotifyPropChange( PropertyIds.Override, propChange );
+		}
+
+		private void ApplySort( TreeNodesCollection collection )
+		{
+			collection.ApplySort();
+			foreach ( UltraTreeNode node in collection )
+				if ( node.HasNodes )
+					this.ApplySort( node.Nodes );
 		}
 
 		protected override void OnEnabledChanged( EventArgs e )

@@ -227,8 +227,6 @@ namespace Infragistics.Win.UltraWinTree
 			{
 				if ( this.parent != null )
 					return this.parent.Nodes;
-				if ( this.control != null && this.control.Nodes.Contains( this ) )
-					return this.control.Nodes;
 				return this.parentCollection;
 			}
 		}
@@ -288,6 +286,10 @@ namespace Infragistics.Win.UltraWinTree
 			this.control = control;
 			this.parent = parent;
 
+			// A root node of a tree is in the tree's own collection.
+			if ( parent == null && control != null )
+				this.parentCollection = control.Nodes;
+
 			if ( this.overrideObj != null )
 				this.overrideObj.InitControl( control );
 
@@ -305,6 +307,7 @@ namespace Infragistics.Win.UltraWinTree
 				this.control.OnNodeDetached( this );
 
 			this.control = null;
+			this.parentCollection = null;
 			this.visibleIndex = -1;
 			this.selected = false;
 
@@ -1059,11 +1062,13 @@ namespace Infragistics.Win.UltraWinTree
 			if ( textElement == null )
 				return false;
 
+			// Only the part of the text element inside the node area can be seen.
+			Rectangle visible = Rectangle.Intersect( textElement.Rect, this.control.ViewableArea );
 			Size textSize = DrawUtility.MeasureText( this.text, this.control.Font, -1 );
-			if ( textSize.Width + TEXT_PADDING <= textElement.Rect.Width )
+			if ( visible.Width <= 0 || textSize.Width + TEXT_PADDING <= visible.Width )
 				return false;
 
-			this.control.ToolTip.Show( this.text, new Point( textElement.Rect.X, textElement.Rect.Bottom ) );
+			this.control.ToolTip.Show( this.text, new Point( visible.X, textElement.Rect.Bottom ) );
 			return true;
 		}
 

@@ -147,10 +147,14 @@ namespace Infragistics.Win
 			}
 		}
 
+		/// <summary>By default an element is enabled when its parent is, the control's element when the control is.</summary>
 		public virtual bool Enabled
 		{
 			get
 			{
+				if ( this.parent != null )
+					return this.parent.Enabled;
+
 				Control control = this.Control;
 				return control == null || control.Enabled;
 			}
