@@ -139,7 +139,7 @@ namespace Ixritra.PM.MemberSelection
             // 
             this._tree.Dock = System.Windows.Forms.DockStyle.Fill;
             this._tree.Name = "_tree";
-            this._tree.BeforeExpand += new Infragistics.Win.UltraWinTree.BeforeNodeChangedEventHandler(this._tree_BeforeExpand);
+            this._tree.BeforeExpand += new Infragistics.Win.UltraWinTree.NodeCancelEventHandler(this._tree_BeforeExpand);
             // 
             // _rulePanel
             // 

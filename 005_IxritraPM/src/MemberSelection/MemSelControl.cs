@@ -890,6 +890,7 @@ namespace Ixritra.PM.MemberSelection
                 parent.Expanded = true;
             }
             _tree.ActiveNode = node;
+            node.BringIntoView();
         }
 
         #endregion
