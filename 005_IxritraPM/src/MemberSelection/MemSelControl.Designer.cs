@@ -78,6 +78,8 @@ namespace Ixritra.PM.MemberSelection
             // 
             this._findTextBox.Name = "_findTextBox";
             this._findTextBox.Size = new System.Drawing.Size(120, 25);
+            // Mono gives a tool strip text box no width of its own; the minimum keeps it usable.
+            this._findTextBox.TextBox.MinimumSize = new System.Drawing.Size(120, 0);
             this._findTextBox.TextChanged += new System.EventHandler(this.FindOptionChanged);
             // 
             // _findInCombo
