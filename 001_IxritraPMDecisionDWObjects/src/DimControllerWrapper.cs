@@ -79,7 +79,15 @@ namespace Ixritra.PM.Decision.DWObjects
         {
             //get the window handle of the main excel window
             //note that index.exe only supports excel, so as long as XLMAIN is supported here that's all thats required
-            IntPtr handle = FindWindow("XLMAIN", null);
+            IntPtr handle = IntPtr.Zero;
+            try
+            {
+                handle = FindWindow("XLMAIN", null);
+            }
+            catch (TypeLoadException)
+            {
+                // without user32 (Mono on Linux) there is no Excel window to own the form
+            }
 
             if (_dwServerWrapper == null)
             {
