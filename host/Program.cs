@@ -415,7 +415,8 @@ namespace Ixritra.Host
 		{
 			try
 			{
-				if (s_view != null)
+				// without a server connection there is no error to read
+				if (s_view != null && s_view.DWServerWrapper != null)
 				{
 					Console.WriteLine("LastErrorString: " + s_view.LastErrorString);
 				}
