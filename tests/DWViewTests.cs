@@ -11,10 +11,17 @@ using Xunit;
 
 namespace Ixritra.Tests
 {
+	/// <summary>The login dialog test shows a form: it runs alone, not beside other tests' forms.</summary>
+	[CollectionDefinition("DWView", DisableParallelization = true)]
+	public class DWViewCollection
+	{
+	}
+
 	/// <summary>
 	/// DWView as the add-in calls it, against the stand-in server: view "Sales" (Product down:
 	/// Fruit, Apple, Pear; Region and Time across), web user alice, DW user sales.
 	/// </summary>
+	[Collection("DWView")]
 	public class DWViewTests : IClassFixture<DWServerProcess>
 	{
 		private readonly DWServerProcess _server;
