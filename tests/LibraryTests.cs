@@ -35,7 +35,7 @@ namespace Ixritra.Tests
             XmlElement detail = doc.CreateElement("detail");
             XmlElement ex = doc.CreateElement("ex", WebServiceExceptionXmlElement.Exception, WebServiceExceptionXmlElement.Namespace);
             XmlElement obj = doc.CreateElement("ex", WebServiceExceptionXmlElement.Object, WebServiceExceptionXmlElement.Namespace);
-            obj.InnerText = Convert.ToBase64String(stream.ToArray());
+            obj.InnerText = System.Convert.ToBase64String(stream.ToArray());
             ex.AppendChild(obj);
             detail.AppendChild(ex);
             doc.AppendChild(detail);

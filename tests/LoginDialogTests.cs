@@ -3,6 +3,9 @@ using System.Windows.Forms;
 using Ixritra.PM.Windows.Forms;
 using Xunit;
 
+// Forms on two test threads at once hang Mono's WinForms, so the test classes run one after another.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Ixritra.Tests
 {
     public class LoginDialogTests
@@ -11,10 +14,8 @@ namespace Ixritra.Tests
         public void StaysOpenOnRefusedCredentialsAndLogsInWithGoodOnes()
         {
             using (LoopbackService server = new LoopbackService())
+            using (ConnectingLoginDialog dialog = new ConnectingLoginDialog(null, server.CreateTester(), CredentialCache.DefaultCredentials, "service"))
             {
-                IxritraWebServiceCredentialsTester tester = server.CreateTester();
-                tester.InvalidWhenAnonymous = true;
-                ConnectingLoginDialog dialog = new ConnectingLoginDialog(null, tester, CredentialCache.DefaultCredentials, "service");
                 LoginState afterRefusal = LoginState.Login;
                 bool openAfterRefusal = false;
                 dialog.Shown += delegate
