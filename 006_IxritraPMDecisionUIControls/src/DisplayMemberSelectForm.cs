@@ -304,6 +304,9 @@ namespace Ixritra.PM.Decision.UIControls
                                 int y = reader.ReadInt32();
                                 int width = reader.ReadInt32();
                                 int height = reader.ReadInt32();
+                                // Mono centres a dialog on its owner after OnLoad, not in it:
+                                // a saved position must not be centred over.
+                                this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
                                 this.Location = new System.Drawing.Point(x, y);
                                 this.Size = new System.Drawing.Size(width, height);
                             }
