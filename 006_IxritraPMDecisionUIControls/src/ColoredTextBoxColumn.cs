@@ -262,7 +262,13 @@ namespace Ixritra.PM.Decision.UIControls
 				RoundRect(hDC, bounds.Left, bounds.Top, bounds.Right, bounds.Bottom, 6, 6);
 			}
 			catch {
-				//draw a rectangle if can not draw a round rectangle
+				//draw a rectangle if can not draw a round rectangle (gdi32 missing, as on Mono):
+				//the graphics draws nothing while its device context is out
+				if(hDC != IntPtr.Zero)
+				{
+					g.ReleaseHdc(hDC);
+					hDC = IntPtr.Zero;
+				}
 				g.FillRectangle(brush, bounds);
 			}
 			finally 

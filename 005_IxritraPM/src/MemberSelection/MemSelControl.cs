@@ -691,6 +691,8 @@ namespace Ixritra.PM.MemberSelection
                 item.Selected = row == selectedRow;
             }
             _selectionList.EndUpdate();
+            // Mono raises no SelectedIndexChanged when the list is cleared: the highlight follows here.
+            HighlightNodes(selectedRow);
         }
 
         private string GetSelectionCaption(DataRow row)
