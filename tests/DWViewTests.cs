@@ -141,6 +141,30 @@ namespace Ixritra.Tests
 		}
 
 		[Fact]
+		public void ViewsAreSavedLockedSelectedFilteredSortedChartedAndReleased()
+		{
+			DWView view = Open("Manage");
+			Assert.Equal(0, view.LockForEditing("pc1"));
+			Assert.Equal(-1, view.LockForEditing("pc2"));
+			Assert.Equal(0, view.UnlockForEditing("pc1"));
+			Assert.Equal(0, view.AddLinkFilter(0, 1, 2, "North"));
+			Assert.Contains("North", view.GetLinkFilter());
+			view.SetSortMember("Apple");
+			Assert.Equal("Apple", view.GetSortMember("Product"));
+			view.EnableSpecificList(1);
+			Assert.True(view.IsSpecificListEnabled(1));
+			Assert.Equal(0, view.UpdateExceptions(0));
+			int chart = view.AddChart();
+			Assert.True(view.DeleteChart(chart));
+			Assert.ThrowsAny<Exception>(() => view.DeleteChart(chart));
+			view.SaveView("ManagePrivate");
+			Assert.True(view.SetCurrentPrivateView("ManagePrivate"));
+			Assert.ThrowsAny<Exception>(() => view.SetCurrentTRView("NoSuchView"));
+			view.DoneWithEQLView();
+			Assert.ThrowsAny<Exception>(() => view.GetLinkFilter());
+		}
+
+		[Fact]
 		public void EngineRequestIsBuiltThenExecuted()
 		{
 			DWView view = Open(null);
