@@ -82,6 +82,8 @@ namespace Ixritra.Tests
 			DWVirtualGrid grid = Grid(Open(null));
 			grid.SetActiveCellRowCol(1, 0);
 			Assert.Equal(120, grid.CellValue);
+			Assert.Equal("#,##0.0", grid.CellNumberFormat);
+			Assert.Equal(2, grid.CellBottomBorderStyle);
 			Assert.Equal(0, grid.SetActiveCellByHeader(DWVirtualGrid.DW_DOWN, 0, 2));
 			Assert.Equal("Pear", grid.HeaderText);
 			string[] ranges = grid.GetConcatenatedFormatRange(new ArrayList { "Bold;A1", "Bold;B2", "Bold;C3" }, 2, "Fill");

@@ -594,13 +594,12 @@ namespace DWServer
 			// off-grid members.
 			List<KeyValuePair<int, string[]>> columns = across.SelectMany((g, i) => Tuples(g).Select(t => new KeyValuePair<int, string[]>(i, t))).ToList();
 			List<KeyValuePair<int, string[]>> rows = down.SelectMany((g, i) => Tuples(g).Select(t => new KeyValuePair<int, string[]>(i, t))).ToList();
-			Func<KeyValuePair<int, string[]>, KeyValuePair<int, string[]>, double?> value = (row, column) =>
+			Func<KeyValuePair<int, string[]>, KeyValuePair<int, string[]>, DataRow> value = (row, column) =>
 			{
 				List<KeyValuePair<string, string>> given = new List<KeyValuePair<string, string>>();
 				if (rows.Count > 0) given.AddRange(down[row.Key].Select((d, i) => new KeyValuePair<string, string>((string)d["UniqueName"], row.Value[i])));
 				if (columns.Count > 0) given.AddRange(across[column.Key].Select((d, i) => new KeyValuePair<string, string>((string)d["UniqueName"], column.Value[i])));
-				DataRow found = FindValue(CellKey(given));
-				return found == null ? (double?)null : (double)found["Value"];
+				return FindValue(CellKey(given));
 			};
 			KeyValuePair<int, string[]> none = new KeyValuePair<int, string[]>(0, new string[0]);
 			int omit = (int)Props["OmitMissing"];
@@ -643,21 +642,29 @@ namespace DWServer
 			{
 				for (int c = 0; c < width; c++)
 				{
-					double? v = value(rows.Count > 0 ? rows[r] : none, columns.Count > 0 ? columns[c] : none);
-					if (v == null)
+					DataRow found = value(rows.Count > 0 ? rows[r] : none, columns.Count > 0 ? columns[c] : none);
+					if (found == null)
 					{
 						continue;
 					}
+					double v = (double)found["Value"];
 					xml.WriteStartElement("Cell");
 					xml.WriteAttributeString("CellOrdinal", XmlConvert.ToString(r * width + c));
 					xml.WriteStartElement("CellProp");
 					xml.WriteAttributeString("Ordinal", "0");
-					xml.WriteString(XmlConvert.ToString(v.Value));
+					xml.WriteString(XmlConvert.ToString(v));
 					xml.WriteEndElement();
 					xml.WriteStartElement("CellProp");
 					xml.WriteAttributeString("Ordinal", "1");
-					xml.WriteString(v.Value.ToString((string)T("gridStyles").Rows[0]["NumberFormat"], CultureInfo.InvariantCulture));
+					xml.WriteString(v.ToString((string)T("gridStyles").Rows[0]["NumberFormat"], CultureInfo.InvariantCulture));
 					xml.WriteEndElement();
+					if (found["Style"] is string style)
+					{
+						xml.WriteStartElement("CellProp");
+						xml.WriteAttributeString("Ordinal", "2");
+						xml.WriteString(style);
+						xml.WriteEndElement();
+					}
 					xml.WriteEndElement();
 				}
 			}
