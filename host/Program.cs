@@ -267,7 +267,7 @@ namespace Ixritra.Host
 			}
 			catch (Exception e)
 			{
-				// a gauge has no axes to lay out
+				// no axes to lay out
 				Console.WriteLine("grid without data cells (" + e.Message.Split('\n')[0] + ")");
 				return;
 			}

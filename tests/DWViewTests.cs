@@ -79,7 +79,8 @@ namespace Ixritra.Tests
 		[Fact]
 		public void VirtualGridIsReadThroughDWVirtualGrid()
 		{
-			DWVirtualGrid grid = Grid(Open(null));
+			DWView view = Open(null);
+			DWVirtualGrid grid = Grid(view);
 			grid.SetActiveCellRowCol(1, 0);
 			Assert.Equal(120, grid.CellValue);
 			Assert.Equal("#,##0.0", grid.CellNumberFormat);
@@ -88,6 +89,23 @@ namespace Ixritra.Tests
 			Assert.Equal("Pear", grid.HeaderText);
 			string[] ranges = grid.GetConcatenatedFormatRange(new ArrayList { "Bold;A1", "Bold;B2", "Bold;C3" }, 2, "Fill");
 			Assert.Equal(new[] { "Bold;A1,B2", "Bold;C3" }, ranges);
+
+			// a gauge (type 13) is one cell
+			DWVirtualGrid gauge = view.GetVirtualGrid(13, 1, DWVirtualGrid.DW_ATTRMODE_DATA, 0, 0, 0, -2, -2, true);
+			gauge.SetActiveCellRowCol(0, 0);
+			Assert.Equal(470.5, gauge.CellValue);
+		}
+
+		[Fact]
+		public void DrillToggleFollowsTheDimensionsDrillMode()
+		{
+			DWView view = Open("Drill");
+			// Product expands: Fruit's children under it fold away
+			view.Drill("Fruit", DWVirtualGrid.DW_DRILLACTION_TOGGLE);
+			Assert.Equal(1, Grid(view).GridDataRowCount);
+			// Region replaces: the leaf North gives way to its parent's level
+			view.Drill("North", DWVirtualGrid.DW_DRILLACTION_TOGGLE);
+			Assert.Equal(2, Grid(view).GridDataColCount);
 		}
 
 		[Fact]
@@ -116,6 +134,14 @@ namespace Ixritra.Tests
 			DWVirtualGrid grid = Grid(view);
 			grid.SetActiveCellRowCol(1, 0);
 			Assert.Equal(150, grid.CellValue);
+			Assert.True(grid.CellWritebackEnabled);
+			grid.SetActiveCellRowCol(0, 0);
+			Assert.False(grid.CellWritebackEnabled);
+			view.WritebackEnabled = false;
+			grid = Grid(view);
+			grid.SetActiveCellRowCol(1, 0);
+			Assert.False(grid.CellWritebackEnabled);
+			view.WritebackEnabled = true;
 
 			members[1] = "Fruit";
 			Assert.Equal(-1, view.WritebackData(ref members, ref data, 1, true, false, 0));
@@ -159,9 +185,15 @@ namespace Ixritra.Tests
 			int chart = view.AddChart();
 			Assert.True(view.DeleteChart(chart));
 			Assert.ThrowsAny<Exception>(() => view.DeleteChart(chart));
+			view.Name = "ManageRenamed";
+			Assert.Equal("ManageRenamed", view.GetDataset("SELECT Name FROM View").Tables[0].Rows[0]["Name"]);
 			view.SaveView("ManagePrivate");
 			Assert.True(view.SetCurrentPrivateView("ManagePrivate"));
+			Assert.Equal("ManagePrivate", view.GetDataset("SELECT Name FROM View").Tables[0].Rows[0]["Name"]);
 			Assert.ThrowsAny<Exception>(() => view.SetCurrentTRView("NoSuchView"));
+			DWView again = new DWView(_server.DWebServiceUrl, "alice", "wonderland", null);
+			Assert.Equal(0, again.Connect(ConnectString("ManageRenamed")));
+			Assert.Equal("ManageRenamed", again.Name);
 			view.DoneWithEQLView();
 			Assert.ThrowsAny<Exception>(() => view.GetLinkFilter());
 		}
@@ -173,6 +205,7 @@ namespace Ixritra.Tests
 			string request = view.GetEngineRequest("Consolidation", "1033", new[] { "Period" }, new[] { "2024" });
 			Assert.Contains("en-US", request);
 			Assert.StartsWith("0: Consolidation done on SalesCube", view.ExecuteEngineRequest(request, "Consolidation", "SalesCube", "sales", "q1data"));
+			Assert.StartsWith("4: Invalid user name or password", view.ExecuteEngineRequest(request, "Consolidation", "SalesCube", "sales", "WRONG"));
 		}
 
 		[Fact]

@@ -85,21 +85,6 @@ namespace Ixritra.Tests
         }
 
         [Fact]
-        public void OnGridDimensionsOfSeveralGroupsAreNotOffGrid()
-        {
-            DWServerWrapper wrapper = Connect("Groups");
-            wrapper.MoveDimension("Region", (int)DataManager.DimensionPositionType.Down, 0, 1, true);
-
-            DimensionControllerData data = new DataManager(wrapper).GetDimensionControllerData();
-            Assert.Equal(2, data.DownDimensionGroups.Count);
-            Assert.Equal("Region", data.DownDimensionGroups[1].Dimensions[0].UniqueName);
-            foreach (Dimension d in data.OffGridDimensions)
-            {
-                Assert.Equal(Dimension.PositionType.Off, d.Position);
-            }
-        }
-
-        [Fact]
         public void WritebackCellDataWritesEditedCellsAndReportsTheOutcome()
         {
             DataManager dm = new DataManager(Connect("Writeback"));

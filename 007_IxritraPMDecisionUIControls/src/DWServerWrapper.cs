@@ -12,7 +12,8 @@ namespace Ixritra.PM.Decision.UIControls
 	/// <summary>
 	/// Wraps the DW server's web service for one view. Connect keeps the view, the user and the
 	/// password; the dataset calls send those three, every other call sends the connect string
-	/// built from them. Each view setting is a property and each view operation a method that
+	/// built from them. A rename (Name) or a selected view (SetCurrent*View) becomes the view of
+	/// the later calls. Each view setting is a property and each view operation a method that
 	/// forwards to its web method.
 	/// </summary>
 	/// <remarks>
@@ -72,7 +73,11 @@ namespace Ixritra.PM.Decision.UIControls
 		public string Name
 		{
 			get { return Call(() => _dWebService.GetName(_connectString)); }
-			set { Call(() => _dWebService.SetName(_connectString, value)); }
+			set
+			{
+				Call(() => _dWebService.SetName(_connectString, value));
+				UseView(value);
+			}
 		}
 
 		public int OmitMissing
@@ -188,10 +193,9 @@ namespace Ixritra.PM.Decision.UIControls
 		/// </summary>
 		public void Connect(string view, string userName, string password)
 		{
-			_viewName = view;
 			_userName = userName;
 			_password = password;
-			_connectString = "Provider=ESTB; Data Source=[View=[" + view + "]]; UName=[" + userName + "]; PW=[" + password + "];";
+			UseView(view);
 			CheckStatus(Call(() => _dWebService.DWConnect(_connectString)));
 		}
 
@@ -313,16 +317,19 @@ namespace Ixritra.PM.Decision.UIControls
 		public void SetCurrentPrivateView(string ViewName)
 		{
 			CheckResult(Call(() => _dWebService.SetCurrentPrivateView(_connectString, ViewName)));
+			UseView(ViewName);
 		}
 
 		public void SetCurrentTRView(string ViewName)
 		{
 			CheckResult(Call(() => _dWebService.SetCurrentTRView(_connectString, ViewName)));
+			UseView(ViewName);
 		}
 
 		public void SetCurrentLocalView(string ViewName)
 		{
 			CheckResult(Call(() => _dWebService.SetCurrentLocalView(_connectString, ViewName)));
+			UseView(ViewName);
 		}
 
 		public int AddChart()
@@ -446,6 +453,16 @@ namespace Ixritra.PM.Decision.UIControls
 			int errorCode = Call(() => _dWebService.GetLastErrorCode(_connectString));
 			string errorString = Call(() => _dWebService.GetLastErrorString(_connectString));
 			return new DWServerException(errorCode, errorString);
+		}
+
+		/// <summary>
+		/// Makes the view the one that the later calls go to: by its name for the dataset calls,
+		/// by a connect string naming it for the others.
+		/// </summary>
+		private void UseView(string view)
+		{
+			_viewName = view;
+			_connectString = "Provider=ESTB; Data Source=[View=[" + view + "]]; UName=[" + _userName + "]; PW=[" + _password + "];";
 		}
 
 		#endregion Helpers

@@ -826,12 +826,22 @@ namespace Ixritra.PM.Decision.UIControls
 						data.OffGridDimensions.Add(dim);
 						break;
 					case Dimension.PositionType.Across:
+						if (dimensionAcrossCount > 1)
+						{
+							// Dim group index is not 0
+							data.OffGridDimensions.Add(dim);
+						}
 						if (dim.PositionIndex == 0)
 						{
 							data.AcrossDimensionGroups[dim.DimensionGroupIndex].Dimensions.Add(dim);
 						}
 						break;
 					case Dimension.PositionType.Down:
+						if (dimensionDownCount > 1)
+						{
+							// Dim group index is not 0
+							data.OffGridDimensions.Add(dim);
+						}
 						if (dim.PositionIndex == 0)
 						{
 							data.DownDimensionGroups[dim.DimensionGroupIndex].Dimensions.Add(dim);

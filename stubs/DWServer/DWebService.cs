@@ -252,7 +252,7 @@ namespace DWServer
 		[return: XmlElement("GetNameResult")]
 		public string GetName(string connect) { return Value(connect, (s, v) => v.Name); }
 
-		/// <summary>Renames the view; the connection follows it.</summary>
+		/// <summary>Renames the view; the connection follows it under the connect string naming it.</summary>
 		[OperationContract]
 		public void SetName(string connect, string n)
 		{
@@ -265,7 +265,7 @@ namespace DWServer
 				_state.Views.Remove(v.Name);
 				v.Props["Name"] = n;
 				_state.Views[n] = v;
-				s.ViewName = n;
+				_state.MoveSession(s, connect, n);
 				return 0;
 			});
 		}
@@ -499,7 +499,7 @@ namespace DWServer
 					session.LastErrorString = "There is no " + store + " view '" + viewName + "'.";
 					return false;
 				}
-				session.ViewName = view.Name;
+				_state.MoveSession(session, connect, view.Name);
 				return true;
 			}
 		}

@@ -1,14 +1,15 @@
 // Stand-in for the warehouse server: its engine service (FAEngineService.RunRequest), in the
 // namespace and action of the client's proxy (001/src/FAEngineService). It runs the requests that
-// DWebService.GetEngineRequest built: it checks the request, its engine, datasource and user, and
-// answers with a status; no engine computes anything here. The password comes encrypted by the
-// client and is not read.
+// DWebService.GetEngineRequest built: it checks the request, its engine, datasource, user and
+// password (which comes encrypted by the client's Encrypt), and answers with a status; no engine
+// computes anything here.
 using System;
 using System.Data;
 using System.Linq;
 using System.ServiceModel;
 using System.Xml;
 using System.Xml.Serialization;
+using Ixritra.PM.Security;
 
 namespace DWServer
 {
@@ -93,10 +94,10 @@ namespace DWServer
 					response.StatusCode = 3;
 					response.StatusMessage = "The datasource '" + requestParameters.DatasourceName + "' does not exist.";
 				}
-				else if (!_state.Users.Rows.Cast<DataRow>().Any(r => string.Equals((string)r["DWUser"], requestParameters.UserName, StringComparison.OrdinalIgnoreCase)))
+				else if (!_state.CheckDWUser(requestParameters.UserName, Encrypt.VersionedDecrypt(requestParameters.Password)))
 				{
 					response.StatusCode = 4;
-					response.StatusMessage = "Unknown user '" + requestParameters.UserName + "'.";
+					response.StatusMessage = "Invalid user name or password for user '" + requestParameters.UserName + "'.";
 				}
 				else
 				{

@@ -37,7 +37,8 @@ namespace DWServer
 	}
 
 	/// <summary>
-	/// One connection: a connect string with the view it works on.
+	/// One connection: a user's connect string with the view it works on. A rename or a selected
+	/// view moves it to the connect string that names its new view, as the client's next calls do.
 	/// </summary>
 	public class Session
 	{
@@ -180,14 +181,28 @@ namespace DWServer
 		{
 			connect = connect ?? string.Empty;
 			Session session;
-			if (!_sessions.TryGetValue(connect, out session))
+			if (!_sessions.TryGetValue(SessionKey(Part(connect, "View"), connect), out session))
 			{
 				session = new Session();
 				session.ViewName = Part(connect, "View");
 				session.UserName = Part(connect, "UName");
-				_sessions[connect] = session;
+				_sessions[SessionKey(session.ViewName, connect)] = session;
 			}
 			return session;
+		}
+
+		/// <summary>The session of a connect string now works on another view, under the connect string naming it.</summary>
+		public void MoveSession(Session session, string connect, string viewName)
+		{
+			_sessions.Remove(SessionKey(session.ViewName, connect ?? string.Empty));
+			session.ViewName = viewName;
+			_sessions[SessionKey(viewName, connect ?? string.Empty)] = session;
+		}
+
+		/// <summary>A session is a view (named in any case), a user and a password.</summary>
+		private static string SessionKey(string view, string connect)
+		{
+			return view.ToUpperInvariant() + "\n" + Part(connect, "UName") + "\n" + Part(connect, "PW");
 		}
 
 		/// <summary>Opens the view of a connect string, checking its user and password.</summary>

@@ -419,7 +419,8 @@ namespace DWServer
 
 		/// <summary>
 		/// Drills on a member: 8 expands (or collapses) its children under it in its dimension's
-		/// on-grid list, 9 replaces the list by its children (by its parent's level for a leaf).
+		/// on-grid list, 9 replaces the list by its children (by its parent's level for a leaf),
+		/// 3 (toggle) does what the dimension's drill mode says.
 		/// </summary>
 		public void Drill(string member, int action)
 		{
@@ -427,6 +428,10 @@ namespace DWServer
 			if (!(bool)dim["DrillingEnabled"])
 			{
 				throw new DWError(ErrorCodes.BadParameter, "Drilling is not enabled for the dimension [[ " + dim["UniqueName"] + " ]].");
+			}
+			if (action == 3)
+			{
+				action = (int)dim["DrillMode"];
 			}
 			string hierarchy = (string)dim["Hierarchy"];
 			List<string> list = OnGridMembers(dim);
@@ -533,13 +538,10 @@ namespace DWServer
 					}
 				}
 				Dictionary<string, string> key = CellKey(given);
-				foreach (string name in key.Values)
+				string notWritable = NotWritable(key);
+				if (notWritable != null)
 				{
-					DataRow m = Member(name);
-					if (!(bool)m["DataSrcDefinedWritable"] || !(bool)m["DecisionDefinedWritable"])
-					{
-						throw new DWError(ErrorCodes.ErrorDuringWriteback, "The member [[ " + name + " ]] is not writable.");
-					}
+					throw new DWError(ErrorCodes.ErrorDuringWriteback, "The member [[ " + notWritable + " ]] is not writable.");
 				}
 				keys.Add(key);
 			}
@@ -567,6 +569,12 @@ namespace DWServer
 			}
 		}
 
+		/// <summary>The first member of a cell's key that cannot be written, or null.</summary>
+		private string NotWritable(Dictionary<string, string> key)
+		{
+			return key.Values.FirstOrDefault(name => !(bool)Member(name)["DataSrcDefinedWritable"] || !(bool)Member(name)["DecisionDefinedWritable"]);
+		}
+
 		#endregion
 
 		#region Virtual grid
@@ -585,22 +593,24 @@ namespace DWServer
 			{
 				return ErrorXml("The gauge " + id + " does not exist in the view '" + Name + "'.");
 			}
+			// A gauge is one cell: each axis has one group of no dimensions, the empty inner tuple.
 			bool gauge = type == 13;
-			List<List<DataRow>> across = gauge ? new List<List<DataRow>>() : Groups(2);
-			List<List<DataRow>> down = gauge ? new List<List<DataRow>>() : Groups(1);
+			List<List<DataRow>> across = gauge ? new List<List<DataRow>> { new List<DataRow>() } : Groups(2);
+			List<List<DataRow>> down = gauge ? new List<List<DataRow>> { new List<DataRow>() } : Groups(1);
 			List<DataRow> slicer = gauge ? Rows(T("Dimensions")).ToList() : OffGridDimensions();
 
 			// (group, tuple) of each column and row; a cell's key is its row's, its column's and the
 			// off-grid members.
 			List<KeyValuePair<int, string[]>> columns = across.SelectMany((g, i) => Tuples(g).Select(t => new KeyValuePair<int, string[]>(i, t))).ToList();
 			List<KeyValuePair<int, string[]>> rows = down.SelectMany((g, i) => Tuples(g).Select(t => new KeyValuePair<int, string[]>(i, t))).ToList();
-			Func<KeyValuePair<int, string[]>, KeyValuePair<int, string[]>, DataRow> value = (row, column) =>
+			Func<KeyValuePair<int, string[]>, KeyValuePair<int, string[]>, Dictionary<string, string>> cellKey = (row, column) =>
 			{
 				List<KeyValuePair<string, string>> given = new List<KeyValuePair<string, string>>();
 				if (rows.Count > 0) given.AddRange(down[row.Key].Select((d, i) => new KeyValuePair<string, string>((string)d["UniqueName"], row.Value[i])));
 				if (columns.Count > 0) given.AddRange(across[column.Key].Select((d, i) => new KeyValuePair<string, string>((string)d["UniqueName"], column.Value[i])));
-				return FindValue(CellKey(given));
+				return CellKey(given);
 			};
+			Func<KeyValuePair<int, string[]>, KeyValuePair<int, string[]>, DataRow> value = (row, column) => FindValue(cellKey(row, column));
 			KeyValuePair<int, string[]> none = new KeyValuePair<int, string[]>(0, new string[0]);
 			int omit = (int)Props["OmitMissing"];
 			if (omit == 1)
@@ -622,8 +632,9 @@ namespace DWServer
 			WriteAxisInfo(xml, "Axis0", across);
 			WriteAxisInfo(xml, "Axis1", down);
 			WriteAxisInfo(xml, "SlicerAxis", new List<List<DataRow>> { slicer });
-			WriteAxis(xml, "Axis0", across, columns, nameMode);
-			WriteAxis(xml, "Axis1", down, rows, nameMode);
+			// The client adds the gauge's row and column itself.
+			WriteAxis(xml, "Axis0", across, gauge ? new List<KeyValuePair<int, string[]>>() : columns, nameMode);
+			WriteAxis(xml, "Axis1", down, gauge ? new List<KeyValuePair<int, string[]>>() : rows, nameMode);
 			xml.WriteStartElement("Axis");
 			xml.WriteAttributeString("name", "SlicerAxis");
 			foreach (DataRow dim in slicer)
@@ -642,11 +653,14 @@ namespace DWServer
 			{
 				for (int c = 0; c < width; c++)
 				{
-					DataRow found = value(rows.Count > 0 ? rows[r] : none, columns.Count > 0 ? columns[c] : none);
+					Dictionary<string, string> key = cellKey(rows.Count > 0 ? rows[r] : none, columns.Count > 0 ? columns[c] : none);
+					DataRow found = FindValue(key);
 					if (found == null)
 					{
 						continue;
 					}
+					// The cell is writable as WritebackData would take a value for it.
+					string writable = "we:" + ((bool)Props["WritebackEnabled"] && NotWritable(key) == null ? "t" : "f");
 					double v = (double)found["Value"];
 					xml.WriteStartElement("Cell");
 					xml.WriteAttributeString("CellOrdinal", XmlConvert.ToString(r * width + c));
@@ -658,13 +672,10 @@ namespace DWServer
 					xml.WriteAttributeString("Ordinal", "1");
 					xml.WriteString(v.ToString((string)T("gridStyles").Rows[0]["NumberFormat"], CultureInfo.InvariantCulture));
 					xml.WriteEndElement();
-					if (found["Style"] is string style)
-					{
-						xml.WriteStartElement("CellProp");
-						xml.WriteAttributeString("Ordinal", "2");
-						xml.WriteString(style);
-						xml.WriteEndElement();
-					}
+					xml.WriteStartElement("CellProp");
+					xml.WriteAttributeString("Ordinal", "2");
+					xml.WriteString(found["Style"] is string style ? writable + ":" + style : writable);
+					xml.WriteEndElement();
 					xml.WriteEndElement();
 				}
 			}
