@@ -108,23 +108,34 @@ namespace Ixritra.Tests
         public void MessageBoxShowsItsTextAndReturnsTheButtonClicked()
         {
             string seen = null;
+            int ticks = 0;
             System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
             timer.Tick += delegate
             {
                 CUXMessageBoxImp box = Application.OpenForms.Count > 0 ? Application.OpenForms[0] as CUXMessageBoxImp : null;
-                if (box != null)
+                if (box != null && box.Visible)
                 {
-                    timer.Stop();
-                    foreach (Control c in box.Controls)
+                    ticks++;
+                    if (ticks == 2)
                     {
-                        if (c is Label) seen = c.Text;
+                        foreach (Control c in box.Controls)
+                        {
+                            if (c is Label) seen = c.Text;
+                        }
+                        // Enter as a user presses it (xdotool): the box's focused control gets it
+                        System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("xdotool", "windowfocus --sync " + box.Handle + " key Return") { UseShellExecute = false }).Dispose();
                     }
-                    box.DialogResult = DialogResult.No;
+                    else if (ticks == 50)
+                    {
+                        // Enter did not close the box: close it, so the test fails instead of hanging
+                        box.DialogResult = DialogResult.Abort;
+                    }
                 }
             };
             timer.Start();
             DialogResult result = CUXMessageBox.Show("Save changes?", "Title", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
-            Assert.Equal(DialogResult.No, result);
+            timer.Dispose();
+            Assert.Equal(DialogResult.Yes, result);
             Assert.Equal("Save changes?", seen);
         }
     }

@@ -26,10 +26,19 @@ namespace Ixritra.PM
 			return System.Convert.ToDouble(value, CultureInfo.InvariantCulture);
 		}
 
-		public static int ToInt32(string value, int fromBase) { return System.Convert.ToInt32(value, fromBase); }
+		public static int ToInt32(string value, int fromBase)
+		{
+			return System.Convert.ToInt32(value, fromBase);
+		}
 
-		public static string ToBase64String(byte[] inArray) { return System.Convert.ToBase64String(inArray); }
+		public static string ToBase64String(byte[] inArray)
+		{
+			return System.Convert.ToBase64String(inArray);
+		}
 
-		public static byte[] FromBase64String(string s) { return System.Convert.FromBase64String(s); }
+		public static byte[] FromBase64String(string s)
+		{
+			return System.Convert.FromBase64String(s);
+		}
 	}
 }

@@ -19,11 +19,11 @@ namespace Ixritra.PM.CUXStyling
     /// </summary>
     public class CUXMessageBoxImp : Form
     {
-        private readonly Panel titlePanel = new Panel();
-        private readonly Label titleLabel = new Label();
-        private readonly PictureBox iconBox = new PictureBox();
-        private readonly Label messageLabel = new Label();
-        private readonly FlowLayoutPanel buttonPanel = new FlowLayoutPanel();
+        private readonly Panel _titlePanel = new Panel();
+        private readonly Label _titleLabel = new Label();
+        private readonly PictureBox _iconBox = new PictureBox();
+        private readonly Label _messageLabel = new Label();
+        private readonly FlowLayoutPanel _buttonPanel = new FlowLayoutPanel();
 
         public CUXMessageBoxImp()
         {
@@ -34,23 +34,23 @@ namespace Ixritra.PM.CUXStyling
             ShowInTaskbar = false;
             ClientSize = new Size(380, 150);
 
-            titlePanel.Dock = DockStyle.Top;
-            titlePanel.Height = 24;
-            titleLabel.Dock = DockStyle.Fill;
-            titleLabel.TextAlign = ContentAlignment.MiddleLeft;
-            titleLabel.ForeColor = Color.White;
-            titlePanel.Controls.Add(titleLabel);
+            _titlePanel.Dock = DockStyle.Top;
+            _titlePanel.Height = 24;
+            _titleLabel.Dock = DockStyle.Fill;
+            _titleLabel.TextAlign = ContentAlignment.MiddleLeft;
+            _titleLabel.ForeColor = Color.White;
+            _titlePanel.Controls.Add(_titleLabel);
 
-            iconBox.Location = new Point(12, 36);
-            iconBox.Size = new Size(32, 32);
-            messageLabel.Location = new Point(56, 36);
-            messageLabel.Size = new Size(312, 66);
+            _iconBox.Location = new Point(12, 36);
+            _iconBox.Size = new Size(32, 32);
+            _messageLabel.Location = new Point(56, 36);
+            _messageLabel.Size = new Size(312, 66);
 
-            buttonPanel.Dock = DockStyle.Bottom;
-            buttonPanel.Height = 40;
-            buttonPanel.FlowDirection = FlowDirection.RightToLeft;
+            _buttonPanel.Dock = DockStyle.Bottom;
+            _buttonPanel.Height = 40;
+            _buttonPanel.FlowDirection = FlowDirection.RightToLeft;
 
-            Controls.AddRange(new Control[] { messageLabel, iconBox, buttonPanel, titlePanel });
+            Controls.AddRange(new Control[] { _messageLabel, _iconBox, _buttonPanel, _titlePanel });
             CUXTitleBarStyle = CUXTitleBarStyle.DialogStyle;
         }
 
@@ -59,22 +59,24 @@ namespace Ixritra.PM.CUXStyling
         public DialogResult Show(string message, string title, MessageBoxButtons buttons, MessageBoxIcon icon)
         {
             Text = title;
-            titleLabel.Text = title;
-            titlePanel.BackColor = (CUXTitleBarStyle == CUXTitleBarStyle.ErrorDialogStyle) ? Color.Firebrick : SystemColors.ActiveCaption;
-            messageLabel.Text = message;
-            iconBox.Image = GetIcon(icon);
+            _titleLabel.Text = title;
+            _titlePanel.BackColor = (CUXTitleBarStyle == CUXTitleBarStyle.ErrorDialogStyle) ? Color.Firebrick : SystemColors.ActiveCaption;
+            _messageLabel.Text = message;
+            _iconBox.Image = GetIcon(icon);
 
-            buttonPanel.Controls.Clear();
+            _buttonPanel.Controls.Clear();
             DialogResult[] results = GetResults(buttons);
             for (int i = results.Length - 1; i >= 0; i--)
             {
                 Button button = new Button();
                 button.Text = results[i].ToString();
                 button.DialogResult = results[i];
-                buttonPanel.Controls.Add(button);
+                _buttonPanel.Controls.Add(button);
             }
-            AcceptButton = (IButtonControl)buttonPanel.Controls[buttonPanel.Controls.Count - 1];
-            CancelButton = (IButtonControl)buttonPanel.Controls[0];
+            AcceptButton = (IButtonControl)_buttonPanel.Controls[_buttonPanel.Controls.Count - 1];
+            CancelButton = (IButtonControl)_buttonPanel.Controls[0];
+            // the accept button has the focus, so Enter answers Yes or OK as in a message box
+            ActiveControl = (Control)AcceptButton;
             return ShowDialog();
         }
 

@@ -1,14 +1,9 @@
-using System;
-
 namespace Ixritra.PM.Diagnostics
 {
-    /// <summary>
-    /// The data that a <see cref="DetailedTraceFormatter"/> turns into a trace line.
-    /// </summary>
-    public class DetailedTraceData
-    {
-        public string Message;
-        public string Category;
-        public Exception Exception;
-    }
+	/// <summary>
+	/// The data that a <see cref="DetailedTraceFormatter"/> turns into a trace line.
+	/// </summary>
+	public class DetailedTraceData
+	{
+	}
 }

@@ -13,16 +13,16 @@ namespace Ixritra.PM.Windows.Forms
     /// </summary>
     public class ConnectingLoginDialog : Form
     {
-        private readonly Label instructionsLabel = new Label();
-        private readonly Label usernameLabel = new Label();
-        private readonly TextBox usernameBox = new TextBox();
-        private readonly Label passwordLabel = new Label();
-        private readonly TextBox passwordBox = new TextBox();
-        private readonly CheckBox savePasswordBox = new CheckBox();
-        private readonly Label messageLabel = new Label();
-        private readonly Button okButton = new Button();
-        private readonly Button cancelButton = new Button();
-        private readonly Button workOfflineButton = new Button();
+        private readonly Label _instructionsLabel = new Label();
+        private readonly Label _usernameLabel = new Label();
+        private readonly TextBox _usernameBox = new TextBox();
+        private readonly Label _passwordLabel = new Label();
+        private readonly TextBox _passwordBox = new TextBox();
+        private readonly CheckBox _savePasswordBox = new CheckBox();
+        private readonly Label _messageLabel = new Label();
+        private readonly Button _okButton = new Button();
+        private readonly Button _cancelButton = new Button();
+        private readonly Button _workOfflineButton = new Button();
 
         private ICredentialsTester _tester;
         private ICredentials _credentials;
@@ -45,77 +45,77 @@ namespace Ixritra.PM.Windows.Forms
             ShowInTaskbar = false;
             ClientSize = new Size(360, 200);
 
-            instructionsLabel.Location = new Point(12, 12);
-            instructionsLabel.Size = new Size(336, 32);
-            usernameLabel.Text = "User name:";
-            usernameLabel.Location = new Point(12, 52);
-            usernameLabel.Size = new Size(90, 20);
-            usernameBox.Location = new Point(108, 50);
-            usernameBox.Size = new Size(240, 20);
-            passwordLabel.Text = "Password:";
-            passwordLabel.Location = new Point(12, 80);
-            passwordLabel.Size = new Size(90, 20);
-            passwordBox.Location = new Point(108, 78);
-            passwordBox.Size = new Size(240, 20);
-            passwordBox.UseSystemPasswordChar = true;
-            savePasswordBox.Text = "Save password";
-            savePasswordBox.Location = new Point(108, 104);
-            savePasswordBox.Size = new Size(240, 20);
-            messageLabel.Location = new Point(12, 130);
-            messageLabel.Size = new Size(336, 30);
-            messageLabel.ForeColor = Color.Firebrick;
+            _instructionsLabel.Location = new Point(12, 12);
+            _instructionsLabel.Size = new Size(336, 32);
+            _usernameLabel.Text = "User name:";
+            _usernameLabel.Location = new Point(12, 52);
+            _usernameLabel.Size = new Size(90, 20);
+            _usernameBox.Location = new Point(108, 50);
+            _usernameBox.Size = new Size(240, 20);
+            _passwordLabel.Text = "Password:";
+            _passwordLabel.Location = new Point(12, 80);
+            _passwordLabel.Size = new Size(90, 20);
+            _passwordBox.Location = new Point(108, 78);
+            _passwordBox.Size = new Size(240, 20);
+            _passwordBox.UseSystemPasswordChar = true;
+            _savePasswordBox.Text = "Save password";
+            _savePasswordBox.Location = new Point(108, 104);
+            _savePasswordBox.Size = new Size(240, 20);
+            _messageLabel.Location = new Point(12, 130);
+            _messageLabel.Size = new Size(336, 30);
+            _messageLabel.ForeColor = Color.Firebrick;
 
-            okButton.Text = "OK";
-            okButton.Location = new Point(192, 166);
-            okButton.Click += new EventHandler(okButton_Click);
-            cancelButton.Text = "Cancel";
-            cancelButton.Location = new Point(273, 166);
-            cancelButton.DialogResult = DialogResult.Cancel;
-            workOfflineButton.Text = "Work Offline";
-            workOfflineButton.Location = new Point(12, 166);
-            workOfflineButton.Size = new Size(90, 23);
-            workOfflineButton.Click += new EventHandler(workOfflineButton_Click);
+            _okButton.Text = "OK";
+            _okButton.Location = new Point(192, 166);
+            _okButton.Click += new EventHandler(okButton_Click);
+            _cancelButton.Text = "Cancel";
+            _cancelButton.Location = new Point(273, 166);
+            _cancelButton.DialogResult = DialogResult.Cancel;
+            _workOfflineButton.Text = "Work Offline";
+            _workOfflineButton.Location = new Point(12, 166);
+            _workOfflineButton.Size = new Size(90, 23);
+            _workOfflineButton.Click += new EventHandler(workOfflineButton_Click);
 
-            Controls.AddRange(new Control[] { instructionsLabel, usernameLabel, usernameBox, passwordLabel, passwordBox,
-                savePasswordBox, messageLabel, okButton, cancelButton, workOfflineButton });
-            AcceptButton = okButton;
-            CancelButton = cancelButton;
+            Controls.AddRange(new Control[] { _instructionsLabel, _usernameLabel, _usernameBox, _passwordLabel, _passwordBox,
+                _savePasswordBox, _messageLabel, _okButton, _cancelButton, _workOfflineButton });
+            AcceptButton = _okButton;
+            CancelButton = _cancelButton;
         }
 
         public bool ShowWorkOfflineButton
         {
-            get { return workOfflineButton.Visible; }
-            set { workOfflineButton.Visible = value; }
+            get { return _workOfflineButton.Visible; }
+            set { _workOfflineButton.Visible = value; }
         }
 
         public string Instructions
         {
-            get { return instructionsLabel.Text; }
-            set { instructionsLabel.Text = value; }
+            get { return _instructionsLabel.Text; }
+            set { _instructionsLabel.Text = value; }
         }
 
         public bool ShowSavePassword
         {
-            get { return savePasswordBox.Visible; }
-            set { savePasswordBox.Visible = value; }
+            get { return _savePasswordBox.Visible; }
+            set { _savePasswordBox.Visible = value; }
         }
 
         public string Username
         {
-            get { return usernameBox.Text; }
-            set { usernameBox.Text = value; }
+            get { return _usernameBox.Text; }
+            set { _usernameBox.Text = value; }
         }
 
         public string Password
         {
-            get { return passwordBox.Text; }
-            set { passwordBox.Text = value; }
+            get { return _passwordBox.Text; }
+            set { _passwordBox.Text = value; }
         }
 
         public bool SavePassword
         {
-            get { return savePasswordBox.Checked; }
-            set { savePasswordBox.Checked = value; }
+            get { return _savePasswordBox.Checked; }
+            set { _savePasswordBox.Checked = value; }
         }
 
         public LoginState LoginState
@@ -170,11 +170,11 @@ namespace Ixritra.PM.Windows.Forms
             CredentialsState state = TryLogin(new NetworkCredential(user, Password, domain));
             if (state == CredentialsState.Unknown)
             {
-                messageLabel.Text = LoginCommunicationExceptionReason.CantConnect + " to the " + _service + ".";
+                _messageLabel.Text = LoginCommunicationExceptionReason.CantConnect + " to the " + _service + ".";
             }
             else if (state != CredentialsState.ValidCredentials)
             {
-                messageLabel.Text = LoginCommunicationExceptionReason.LoginFailed + ": the " + (state == CredentialsState.ProxyInvalid ? "proxy server" : _service)
+                _messageLabel.Text = LoginCommunicationExceptionReason.LoginFailed + ": the " + (state == CredentialsState.ProxyInvalid ? "proxy server" : _service)
                     + " refused the user name or password.";
             }
         }
