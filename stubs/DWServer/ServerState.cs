@@ -180,13 +180,14 @@ namespace DWServer
 		public Session GetSession(string connect)
 		{
 			connect = connect ?? string.Empty;
+			string key = SessionKey(Part(connect, "View"), connect);
 			Session session;
-			if (!_sessions.TryGetValue(SessionKey(Part(connect, "View"), connect), out session))
+			if (!_sessions.TryGetValue(key, out session))
 			{
 				session = new Session();
 				session.ViewName = Part(connect, "View");
 				session.UserName = Part(connect, "UName");
-				_sessions[SessionKey(session.ViewName, connect)] = session;
+				_sessions[key] = session;
 			}
 			return session;
 		}

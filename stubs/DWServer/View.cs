@@ -572,7 +572,11 @@ namespace DWServer
 		/// <summary>The first member of a cell's key that cannot be written, or null.</summary>
 		private string NotWritable(Dictionary<string, string> key)
 		{
-			return key.Values.FirstOrDefault(name => !(bool)Member(name)["DataSrcDefinedWritable"] || !(bool)Member(name)["DecisionDefinedWritable"]);
+			return key.Values.FirstOrDefault(name =>
+			{
+				DataRow member = Member(name);
+				return !(bool)member["DataSrcDefinedWritable"] || !(bool)member["DecisionDefinedWritable"];
+			});
 		}
 
 		#endregion
