@@ -2683,6 +2683,23 @@ namespace Ixritra.PM.Decision.DWObjects
 			}
 		
 		
+			// A dgIdx of -1 selects the group with the most dimensions.
+			if (dgIdx == -1)
+			{
+				for (int i = 0; i < dgs.Count; ++i)
+				{
+					if (dgIdx == -1 || dgs[i].Dimensions.Count > dgs[dgIdx].Dimensions.Count)
+					{
+						dgIdx = i;
+					}
+				}
+				if (dgIdx == -1)
+				{
+					throw new ArgumentOutOfRangeException("dgIdx", dgIdx,
+						"Dimension group index must be 0 up to the count of the dimension groups at the position pos.");
+				}
+			}
+
 			// dimIdx is checked against the dimension count of the chosen group.
 			if (dimIdx < 0 || dimIdx >= dgs[dgIdx].Dimensions.Count) 
 			{
