@@ -337,6 +337,8 @@ namespace Infragistics.Win.UltraWinTree
                 this.ShouldSerializeAllowCut()      ||
                 this.ShouldSerializeAllowPaste()    ||
 				this.ShouldSerializeBorderStyleNode()	||
+				this.ShouldSerializeDrawImageBackground() ||
+				this.ShouldSerializeLabelEditAppearance() ||
                 (this.ShouldSerializeEditorControl()) ||
 				this.ShouldSerializeExpandedNodeAppearance()	|| 
 				this.ShouldSerializeHotTracking() || 
@@ -465,7 +467,7 @@ namespace Infragistics.Win.UltraWinTree
 
 					// Wire up the prop change notifications.
 					//
-					cloneOverride.appearanceHolders[i].Appearance.SubObjectPropChanged += cloneOverride.SubObjectPropChangeHandler;
+					this.appearanceHolders[i].SubObjectPropChanged += new SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 				}
 				else
 				{
