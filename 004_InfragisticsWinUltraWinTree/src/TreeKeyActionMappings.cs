@@ -76,8 +76,8 @@ namespace Infragistics.Win.UltraWinTree
             this.Add(new TreeKeyActionMapping(Keys.Space,					UltraTreeAction.SelectActiveNode,			UltraTreeState.InEdit,	                0,                SpecialKeys.AltCtrl,	0));
             this.Add(new TreeKeyActionMapping(Keys.Space,					UltraTreeAction.ToggleCheckbox,				UltraTreeState.InEdit,	                UltraTreeState.IsCheckbox,	        SpecialKeys.AltCtrl,	0));
             this.Add(new TreeKeyActionMapping(Keys.Space,					UltraTreeAction.CheckOptionButton,			UltraTreeState.InEdit,	                UltraTreeState.IsOptionButton,		SpecialKeys.AltCtrl,	0));
-            // Delete removes nodes only outside edit mode and with neither Alt nor Ctrl held.
-            this.Add(new TreeKeyActionMapping(Keys.Delete,					UltraTreeAction.DeleteNodes,				UltraTreeState.InEdit,	                0,	            SpecialKeys.AltCtrl,	0));
+            // Delete removes nodes only outside edit mode and with none of Shift, Alt or Ctrl held.
+            this.Add(new TreeKeyActionMapping(Keys.Delete,					UltraTreeAction.DeleteNodes,				UltraTreeState.InEdit,	                0,	            SpecialKeys.All,	0));
 
             this.Add(new TreeKeyActionMapping(Keys.Right,					UltraTreeAction.ExpandNode,							UltraTreeState.InEdit,       UltraTreeState.NodeExpandable,			SpecialKeys.Alt,    SpecialKeys.Ctrl));
             this.Add(new TreeKeyActionMapping(Keys.Left,					UltraTreeAction.CollapseNode,						UltraTreeState.InEdit,       UltraTreeState.NodeExpanded,			SpecialKeys.Alt,    SpecialKeys.Ctrl));
@@ -99,7 +99,7 @@ namespace Infragistics.Win.UltraWinTree
 
             // These are the alternate clipboard keys: Shift+Delete cuts, Ctrl+Insert copies and
             // Shift+Insert pastes. Shift+Delete excludes Ctrl and Alt, so it never reaches the
-            // DeleteNodes row, which excludes Alt and Ctrl but not Shift.
+            // DeleteNodes row, which excludes Shift, Alt and Ctrl.
             this.Add(new TreeKeyActionMapping(Keys.Delete,					UltraTreeAction.Cut,								UltraTreeState.InEdit,       UltraTreeState.AllowCut,				SpecialKeys.AltCtrl,    SpecialKeys.Shift));
             this.Add(new TreeKeyActionMapping(Keys.Insert,					UltraTreeAction.Copy,								UltraTreeState.InEdit,       UltraTreeState.AllowCopy,				SpecialKeys.ShiftAlt,     SpecialKeys.Ctrl));
             this.Add(new TreeKeyActionMapping(Keys.Insert,					UltraTreeAction.Paste,								UltraTreeState.InEdit,       UltraTreeState.AllowPaste,				SpecialKeys.AltCtrl,    SpecialKeys.Shift));
