@@ -142,12 +142,18 @@ namespace Infragistics.Win.UltraWinTree
 						return;
 					}
 						
-					// Only one bound moves to k, so the range narrows by half each pass. When i
-					// and j meet, the loop stops without inserting.
+					// Only one bound moves to k, so the range narrows by half each pass. Once the
+					// range is one wide, the node belongs at j.
 					if (CompareNodeAtIndex(node, compare, k) > 0)
 						i = k;
 					else
 						j = k;
+
+					if (j - i == 1)
+					{
+						this.InsertNodeHelper(j, node, true);
+						return;
+					}
 
 					howFarToMove = (j - i) / 2;
 					k = i + howFarToMove;
@@ -177,6 +183,8 @@ namespace Infragistics.Win.UltraWinTree
 						return true;
 				}
 			}
+			else if (this.Control == null)
+				return false;
 			else if (this.Control.HasNodeLevelOverride(0) && this.Control.NodeLevelOverrides[0].ShouldSerializeSort())
 			{
 				switch (this.Control.NodeLevelOverrides[0].Sort)
