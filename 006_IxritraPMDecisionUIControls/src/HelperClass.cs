@@ -262,6 +262,10 @@ namespace Ixritra.PM.Decision.UIControls
                     src = string.Format("SELECT AttributeName, AttributeValue, UniqueName, Text, Parent FROM Attributes, [[ {0} ]].Descendants WHERE AttributeName = [[ {1}]] AND AttributeValue{2}[[ {3} ]]",
                         currentHierarchyName, findOptions.AttributeName, caseString, findString);
                     rSet = _dwServerWrapper.GetDataset(src);
+                    if (rSet == null)
+                    {
+                        break;
+                    }
                     DataTable resultSetTmp = rSet.Tables[0];
                     string currUniqueName = string.Empty;
                     DataRow[] resultSetRows = resultSetTmp.Select("", "UniqueName");
@@ -360,7 +364,9 @@ namespace Ixritra.PM.Decision.UIControls
         {
             string regexPattern = Regex.Escape(compareString);
 
-            regexPattern = regexPattern.Replace(@"\[\*]", "[\\*]");
+            regexPattern = regexPattern.Replace("]", @"\]");
+
+            regexPattern = regexPattern.Replace(@"\[\*\]", "[\\*]");
 
             if (regexPattern.StartsWith(@"\*", StringComparison.Ordinal))
             {
