@@ -262,6 +262,7 @@ namespace Ixritra.PM.Decision
 							// Remove the begin and end quotes
 							_numberFormat = _numberFormat.Substring(1, _numberFormat.Length - 2);
 						}
+						_numberFormat = _numberFormat.Replace("&#x003A;", ":");
 						break;
 					case "hw":
                         _heightWidth = System.Xml.XmlConvert.ToDouble(tokenString[++i]);
@@ -678,8 +679,8 @@ namespace Ixritra.PM.Decision
 
 		/// <summary>
 		/// This applies a second format string over the current values; keys absent from it leave
-		/// the existing settings untouched. Unlike the constructor, fm here takes only one token,
-		/// so a formula with colons is cut short. Also, nf converts the &amp;#x003A; escape back to
+		/// the existing settings untouched. As in the constructor, fm joins tokens until one ends
+		/// in a quote, so a quoted formula may contain colons. Also, nf converts the &amp;#x003A; escape back to
 		/// a colon.
 		/// </summary>
 		public void Merge(string formatString)
@@ -830,6 +831,10 @@ namespace Ixritra.PM.Decision
 					case "fm":
 						// Assumes that formulas will be at the end
 						_formula = tokenString[++i];
+						while( ! _formula.EndsWith("\"") && i < tokenString.Length - 1 )
+						{
+							_formula = _formula + ":" + tokenString[++i];
+						}
 						if( _formula.StartsWith("\"") )
 						{
 							// Remove the begin and end quotes
