@@ -49,9 +49,9 @@ namespace Ixritra.PM.Decision.UIControls.VirtualGridSupport
 		/// </summary>
 		public object this[int row, int column]
 		{
-			// Only the upper bounds are checked here; a negative row or column passes and can map
-			// to a negative or wrong ordinal, for example row 1, column -1 with 4 columns gives
-			// ordinal 3, which is row 0, column 3.
+			// Only the upper bounds are checked here; a negative row or column is rejected when the
+			// ordinal is built, since it could map to a negative or wrong ordinal, for example
+			// row 1, column -1 with 4 columns gives ordinal 3, which is row 0, column 3.
 			get
 			{
 				// check for an error in the references to row and column
@@ -310,6 +310,14 @@ namespace Ixritra.PM.Decision.UIControls.VirtualGridSupport
 		private int RowColToOrdinal(int row, int column)
 		{
 			// check for an error in the references to row and column
+			if(row < 0)
+			{
+				throw new ArgumentOutOfRangeException("row", row, "Row value must be 0 or greater.");
+			}
+			if(column < 0)
+			{
+				throw new ArgumentOutOfRangeException("column", column, "Column value must be 0 or greater.");
+			}
 			if(row > this._rowCount - 1)
 			{
 				throw new ArgumentOutOfRangeException("row", row, "Row value is too large." +
