@@ -547,7 +547,7 @@ namespace Ixritra.PM.Decision.UIControls.VirtualGridSupport
         private ImageFormats _backImageFormat;
         private LineStyles _lineStyle = LineStyles.Solid;
         private Font _legendFont = new Font(FontFamily.GenericSansSerif, 10, FontStyle.Regular);
-        private Font _titleFont = new Font(FontFamily.GenericSansSerif, 102, FontStyle.Regular);
+        private Font _titleFont = new Font(FontFamily.GenericSansSerif, 10, FontStyle.Regular);
         private PerspectiveTypes _perspective;
         private Positions _legendPosition = Positions.RightCenter;
         private PlotTypes _plotType;
