@@ -87,6 +87,8 @@ namespace Ixritra.Tests
 			Assert.Equal(2, grid.CellBottomBorderStyle);
 			Assert.Equal(0, grid.SetActiveCellByHeader(DWVirtualGrid.DW_DOWN, 0, 2));
 			Assert.Equal("Pear", grid.HeaderText);
+			Assert.Equal(0, grid.SetActiveDimension(DWVirtualGrid.DW_ACROSS, -1, 1)); // -1: the group with the most dimensions
+			Assert.Equal("Time", grid.Dimension);
 			string[] ranges = grid.GetConcatenatedFormatRange(new ArrayList { "Bold;A1", "Bold;B2", "Bold;C3" }, 2, "Fill");
 			Assert.Equal(new[] { "Bold;A1,B2", "Bold;C3" }, ranges);
 

@@ -30,6 +30,12 @@ namespace Ixritra.Tests
             Assert.True(style.StyleFont.Italic && !style.StyleFont.Bold);
             Assert.Equal("h:mm", style.NumberFormat);
             Assert.Equal(Style.BorderStyle.Medium, style.LeftBorderStyle);
+
+            // a colon escaped in the constructor's nf, a quoted formula with a colon in Merge
+            style = new Style("nf:\"h&#x003A;mm\"");
+            style.Merge("fm:\"=SUM(A1:B2)\"");
+            Assert.Equal("=SUM(A1:B2)", style.Formula);
+            Assert.Equal("h:mm", style.NumberFormat);
         }
     }
 }

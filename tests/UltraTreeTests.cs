@@ -1,6 +1,7 @@
 using System.Collections;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinTree;
@@ -63,6 +64,11 @@ namespace Ixritra.Tests
                 tree.ClickOn(tree.UIElement.GetDescendant(typeof(NodeTextUIElement), b1));
                 Assert.Same(b1, tree.ActiveNode);
                 Assert.Equal(new[] { b1 }, new ArrayList(tree.SelectedNodes).ToArray());
+
+                // Shift+Delete cuts (not allowed here); it does not delete
+                tree.Override.AllowDelete = DefaultableBoolean.True;
+                tree.Press(Keys.Shift | Keys.Delete);
+                Assert.Single(b.Nodes);
             }
         }
 
@@ -74,6 +80,7 @@ namespace Ixritra.Tests
             source.ShowLines = false;
             source.Override.NodeStyle = NodeStyle.CheckBox;
             source.NodeLevelOverrides[1].Sort = SortType.Descending;
+            source.NodeLevelOverrides[2].DrawImageBackground = DefaultableBoolean.False;
             source.Appearance.BackColor = Color.Beige;
             UltraTreeNode a = Add(source.Nodes, "A");
             a.Expanded = true;
@@ -89,6 +96,7 @@ namespace Ixritra.Tests
             Assert.False(target.ShowLines);
             Assert.Equal(NodeStyle.CheckBox, target.Override.NodeStyle);
             Assert.Equal(SortType.Descending, target.NodeLevelOverrides[1].Sort);
+            Assert.Equal(DefaultableBoolean.False, target.NodeLevelOverrides[2].DrawImageBackground);
             Assert.Equal(Color.Beige, target.Appearance.BackColor);
             UltraTreeNode loaded = target.GetNodeByKey("A1");
             Assert.Equal(CheckState.Checked, loaded.CheckedState);
@@ -112,6 +120,20 @@ namespace Ixritra.Tests
             Assert.Equal(new[] { a1, a2 }, iterator.GetLeaves(false).ToArray());
             Assert.Equal(new[] { a1, a2 }, iterator.GetAllAtLevel(tree.Nodes, 2).ToArray());
             Assert.Equal(new[] { a1, a2 }, iterator.GetNextLevels(1, 1, false).ToArray());
+        }
+
+        [Fact]
+        public void SortedNodesTakeTheirPlaceByText()
+        {
+            UltraTree tree = new UltraTree();
+            tree.Override.Sort = SortType.Ascending;
+            Add(tree.Nodes, "C");
+            Add(tree.Nodes, "A");
+            Add(tree.Nodes, "E");
+            tree.Nodes.Add("E2", "E");
+            Add(tree.Nodes, "B");
+
+            Assert.Equal("A B C E E", string.Join(" ", new ArrayList(tree.Nodes).ToArray().Select(n => ((UltraTreeNode)n).Text)));
         }
 
         [Fact]
