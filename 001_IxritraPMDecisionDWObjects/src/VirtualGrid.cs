@@ -1421,7 +1421,7 @@ namespace Ixritra.PM.Decision.DWObjects
 					{
 						throw new System.InvalidOperationException("The active data cell does not have styles.");					
 					}
-					return VGHorizontalAlignmentToDWVerticalAlignment(_activeDataCell.Style.VerticalAlignment);
+					return VGVerticalAlignmentToDWVerticalAlignment(_activeDataCell.Style.VerticalAlignment);
 				}
 				else if(_headerCellCurrent)
 				{
@@ -1433,7 +1433,7 @@ namespace Ixritra.PM.Decision.DWObjects
 					{
 						throw new System.InvalidOperationException("The active header cell does not have styles.");					
 					}
-					return VGHorizontalAlignmentToDWVerticalAlignment(_activeRowOrColumn.HeaderStyle.VerticalAlignment);
+					return VGVerticalAlignmentToDWVerticalAlignment(_activeRowOrColumn.HeaderStyle.VerticalAlignment);
 				}
 				else
 				{
@@ -3029,7 +3029,7 @@ namespace Ixritra.PM.Decision.DWObjects
 		/// Any unlisted value, including NotSet, maps to 1, the same code as Automatic. This
 		/// matches the 1 returned by CellVerticalAlignment when no cell is active.
 		/// </summary>
-		private int VGHorizontalAlignmentToDWVerticalAlignment(Style.VerticalAlignmentType type)
+		private int VGVerticalAlignmentToDWVerticalAlignment(Style.VerticalAlignmentType type)
 		{
 			switch(type)
 			{
