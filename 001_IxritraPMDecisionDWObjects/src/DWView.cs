@@ -932,13 +932,13 @@ namespace Ixritra.PM.Decision.DWObjects
 				// try to construct the full user name with domain
 				if (!String.IsNullOrEmpty(creds.Domain))
 				{
-					authUser = (string) creds.Domain + @"\" + (string) creds.UserName;
+					authUser = creds.Domain + @"\" + creds.UserName;
 				}
 				else
 				{
-					authUser = (string) creds.UserName;
+					authUser = creds.UserName;
 				}
-				authPassword = (string) creds.Password;
+				authPassword = creds.Password;
 				// if we did not have a password, and it succeeded, this means that it accepted the cached user credentials.
 				if (String.IsNullOrEmpty(authUser))
 				{
