@@ -495,8 +495,7 @@ namespace Ixritra.PM.Decision.DWObjects
 
 			try
 			{
-				DWVirtualGrid virtualGrid = new DWVirtualGrid(nType, nID, nAttrMode, _dwServerWrapper); 
-				return virtualGrid;
+				return new DWVirtualGrid(nType, nID, nAttrMode, _dwServerWrapper);
 			}
 			catch (Exception exception)
 			{
@@ -1007,8 +1006,7 @@ namespace Ixritra.PM.Decision.DWObjects
 
 		public DimControllerWrapper GetDimControllerWrapper()
 		{			
-			DimControllerWrapper controllerWrapper = new DimControllerWrapper(_dwServerWrapper, _viewName);
-			return controllerWrapper;
+			return new DimControllerWrapper(_dwServerWrapper, _viewName);
 		}
 
 		private LoginState DoLogin(string URL)
@@ -1156,8 +1154,7 @@ namespace Ixritra.PM.Decision.DWObjects
 			}
 			Ixritra.PM.Decision.UIControls.DWebService.NameValue[] nameValues = GetRequestParameters(names, values);
 
-			string request = _dwServerWrapper.GetEngineRequest(engineCode, cultureCode, nameValues);
-			return request;
+			return _dwServerWrapper.GetEngineRequest(engineCode, cultureCode, nameValues);
 		}
 
 		public string ExecuteEngineRequest(string request, string EngineCode, 
@@ -1187,8 +1184,7 @@ namespace Ixritra.PM.Decision.DWObjects
 			param.Password = Ixritra.PM.Security.Encrypt.VersionedEncrypt(password);
 			param.DatasourceName = DatasourceName;
 			FAEnginesResponse response = service.RunRequest(param);
-			string result = response.StatusCode + ": " + response.StatusMessage;
-			return result;
+			return response.StatusCode + ": " + response.StatusMessage;
 		}
 
 
