@@ -210,10 +210,9 @@ namespace Ixritra.PM.Decision.DWObjects
 					{
 						throw new System.InvalidOperationException("The active data cell does not have styles.");					
 					}
-					Color c = this._activeDataCell.Style.BottomBorderColor;
 					// An unset border color is Color.Empty, whose ToArgb is 0, the same as the
 					// result when no cell is current.
-					return c.ToArgb();
+					return this._activeDataCell.Style.BottomBorderColor.ToArgb();
 				}
 				else if(this._headerCellCurrent)
 				{
@@ -533,8 +532,7 @@ namespace Ixritra.PM.Decision.DWObjects
 					{
 						throw new System.InvalidOperationException("The active data cell does not have styles.");					
 					}
-					Color c = this._activeDataCell.Style.ForeColor;
-					return c.ToArgb();   
+					return this._activeDataCell.Style.ForeColor.ToArgb();
 				}
 				else if(_headerCellCurrent)
 				{
@@ -761,8 +759,7 @@ namespace Ixritra.PM.Decision.DWObjects
 					{
 						throw new System.InvalidOperationException("The active data cell does not have styles.");					
 					}
-					Color c = this._activeDataCell.Style.InsideHorizontalBorderColor;
-					return c.ToArgb();
+					return this._activeDataCell.Style.InsideHorizontalBorderColor.ToArgb();
 				}
 				else if(_headerCellCurrent)
 				{
@@ -870,8 +867,7 @@ namespace Ixritra.PM.Decision.DWObjects
 					{
 						throw new System.InvalidOperationException("The active data cell does not have styles.");					
 					}
-					Color c = this._activeDataCell.Style.InsideVerticalBorderColor;
-					return c.ToArgb();
+					return this._activeDataCell.Style.InsideVerticalBorderColor.ToArgb();
 				}
 				else if(_headerCellCurrent)
 				{
@@ -978,8 +974,7 @@ namespace Ixritra.PM.Decision.DWObjects
 					{
 						throw new System.InvalidOperationException("The active data cell does not have styles.");					
 					}
-					Color c = this._activeDataCell.Style.LeftBorderColor;
-					return c.ToArgb();
+					return this._activeDataCell.Style.LeftBorderColor.ToArgb();
 				}
 				else if(_headerCellCurrent)
 				{
@@ -1131,8 +1126,7 @@ namespace Ixritra.PM.Decision.DWObjects
 					{
 						throw new System.InvalidOperationException("The active data cell does not have styles.");					
 					}
-					Color c = this._activeDataCell.Style.RightBorderColor;
-					return c.ToArgb();
+					return this._activeDataCell.Style.RightBorderColor.ToArgb();
 				}
 				else if(_headerCellCurrent)
 				{
@@ -1284,8 +1278,7 @@ namespace Ixritra.PM.Decision.DWObjects
 					{
 						throw new System.InvalidOperationException("The active data cell does not have styles.");					
 					}
-					Color c = this._activeDataCell.Style.TopBorderColor;
-					return c.ToArgb();
+					return this._activeDataCell.Style.TopBorderColor.ToArgb();
 				}
 				else if(_headerCellCurrent)
 				{
