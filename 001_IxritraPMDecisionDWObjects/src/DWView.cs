@@ -901,7 +901,7 @@ namespace Ixritra.PM.Decision.DWObjects
 			authPassword = String.Empty;
 			dwUser = String.Empty;
 			dwPassword = String.Empty;
-			authMode = -1;
+			authMode = (int)authModes.UnKnown;
 
 			if (_loginState == LoginState.LoginNotAttempted)
 			{
@@ -912,7 +912,7 @@ namespace Ixritra.PM.Decision.DWObjects
 					service.Url = URL;
 					string serverMessage = service.TestCredentials();
 					if(serverMessage == String.Empty)
-						authMode = 2;
+						authMode = (int)authModes.Anonymous;
 				}
 				catch(Exception)
 				{
@@ -945,15 +945,15 @@ namespace Ixritra.PM.Decision.DWObjects
 				}
 
 				// set the auth mode if it came back Unknown
-				if(authMode == -1)
+				if(authMode == (int)authModes.UnKnown)
 				{
                     if (!String.IsNullOrEmpty(authPassword))
 					{
-						authMode = 0;
+						authMode = (int)authModes.Basic;
 					}
 					else
 					{
-						authMode = 1;
+						authMode = (int)authModes.Integrated;
 					}
 				}
 
@@ -963,7 +963,7 @@ namespace Ixritra.PM.Decision.DWObjects
 
 				// if we are in anonymous authentication mode we need to check
 				// for the Credentials embedded in DW
-				if(authMode == 2)
+				if(authMode == (int)authModes.Anonymous)
 				{
 					dwUser = authUser;
 					dwPassword = authPassword;
