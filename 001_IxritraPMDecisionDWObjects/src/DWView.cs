@@ -495,8 +495,7 @@ namespace Ixritra.PM.Decision.DWObjects
 
 			try
 			{
-				DWVirtualGrid virtualGrid = new DWVirtualGrid(nType, nID, nAttrMode, _dwServerWrapper); 
-				return virtualGrid;
+				return new DWVirtualGrid(nType, nID, nAttrMode, _dwServerWrapper);
 			}
 			catch (Exception exception)
 			{
@@ -902,7 +901,7 @@ namespace Ixritra.PM.Decision.DWObjects
 			authPassword = String.Empty;
 			dwUser = String.Empty;
 			dwPassword = String.Empty;
-			authMode = -1;
+			authMode = (int)authModes.UnKnown;
 
 			if (_loginState == LoginState.LoginNotAttempted)
 			{
@@ -913,7 +912,7 @@ namespace Ixritra.PM.Decision.DWObjects
 					service.Url = URL;
 					string serverMessage = service.TestCredentials();
 					if(serverMessage == String.Empty)
-						authMode = 2;
+						authMode = (int)authModes.Anonymous;
 				}
 				catch(Exception)
 				{
@@ -932,13 +931,13 @@ namespace Ixritra.PM.Decision.DWObjects
 				// try to construct the full user name with domain
 				if (!String.IsNullOrEmpty(creds.Domain))
 				{
-					authUser = (string) creds.Domain + @"\" + (string) creds.UserName;
+					authUser = creds.Domain + @"\" + creds.UserName;
 				}
 				else
 				{
-					authUser = (string) creds.UserName;
+					authUser = creds.UserName;
 				}
-				authPassword = (string) creds.Password;
+				authPassword = creds.Password;
 				// if we did not have a password, and it succeeded, this means that it accepted the cached user credentials.
 				if (String.IsNullOrEmpty(authUser))
 				{
@@ -946,15 +945,15 @@ namespace Ixritra.PM.Decision.DWObjects
 				}
 
 				// set the auth mode if it came back Unknown
-				if(authMode == -1)
+				if(authMode == (int)authModes.UnKnown)
 				{
                     if (!String.IsNullOrEmpty(authPassword))
 					{
-						authMode = 0;
+						authMode = (int)authModes.Basic;
 					}
 					else
 					{
-						authMode = 1;
+						authMode = (int)authModes.Integrated;
 					}
 				}
 
@@ -964,7 +963,7 @@ namespace Ixritra.PM.Decision.DWObjects
 
 				// if we are in anonymous authentication mode we need to check
 				// for the Credentials embedded in DW
-				if(authMode == 2)
+				if(authMode == (int)authModes.Anonymous)
 				{
 					dwUser = authUser;
 					dwPassword = authPassword;
@@ -1007,8 +1006,7 @@ namespace Ixritra.PM.Decision.DWObjects
 
 		public DimControllerWrapper GetDimControllerWrapper()
 		{			
-			DimControllerWrapper controllerWrapper = new DimControllerWrapper(_dwServerWrapper, _viewName);
-			return controllerWrapper;
+			return new DimControllerWrapper(_dwServerWrapper, _viewName);
 		}
 
 		private LoginState DoLogin(string URL)
@@ -1156,8 +1154,7 @@ namespace Ixritra.PM.Decision.DWObjects
 			}
 			Ixritra.PM.Decision.UIControls.DWebService.NameValue[] nameValues = GetRequestParameters(names, values);
 
-			string request = _dwServerWrapper.GetEngineRequest(engineCode, cultureCode, nameValues);
-			return request;
+			return _dwServerWrapper.GetEngineRequest(engineCode, cultureCode, nameValues);
 		}
 
 		public string ExecuteEngineRequest(string request, string EngineCode, 
@@ -1187,8 +1184,7 @@ namespace Ixritra.PM.Decision.DWObjects
 			param.Password = Ixritra.PM.Security.Encrypt.VersionedEncrypt(password);
 			param.DatasourceName = DatasourceName;
 			FAEnginesResponse response = service.RunRequest(param);
-			string result = response.StatusCode + ": " + response.StatusMessage;
-			return result;
+			return response.StatusCode + ": " + response.StatusMessage;
 		}
 
 

@@ -210,10 +210,9 @@ namespace Ixritra.PM.Decision.DWObjects
 					{
 						throw new System.InvalidOperationException("The active data cell does not have styles.");					
 					}
-					Color c = this._activeDataCell.Style.BottomBorderColor;
 					// An unset border color is Color.Empty, whose ToArgb is 0, the same as the
 					// result when no cell is current.
-					return c.ToArgb();
+					return this._activeDataCell.Style.BottomBorderColor.ToArgb();
 				}
 				else if(this._headerCellCurrent)
 				{
@@ -533,8 +532,7 @@ namespace Ixritra.PM.Decision.DWObjects
 					{
 						throw new System.InvalidOperationException("The active data cell does not have styles.");					
 					}
-					Color c = this._activeDataCell.Style.ForeColor;
-					return c.ToArgb();   
+					return this._activeDataCell.Style.ForeColor.ToArgb();
 				}
 				else if(_headerCellCurrent)
 				{
@@ -761,8 +759,7 @@ namespace Ixritra.PM.Decision.DWObjects
 					{
 						throw new System.InvalidOperationException("The active data cell does not have styles.");					
 					}
-					Color c = this._activeDataCell.Style.InsideHorizontalBorderColor;
-					return c.ToArgb();
+					return this._activeDataCell.Style.InsideHorizontalBorderColor.ToArgb();
 				}
 				else if(_headerCellCurrent)
 				{
@@ -870,8 +867,7 @@ namespace Ixritra.PM.Decision.DWObjects
 					{
 						throw new System.InvalidOperationException("The active data cell does not have styles.");					
 					}
-					Color c = this._activeDataCell.Style.InsideVerticalBorderColor;
-					return c.ToArgb();
+					return this._activeDataCell.Style.InsideVerticalBorderColor.ToArgb();
 				}
 				else if(_headerCellCurrent)
 				{
@@ -978,8 +974,7 @@ namespace Ixritra.PM.Decision.DWObjects
 					{
 						throw new System.InvalidOperationException("The active data cell does not have styles.");					
 					}
-					Color c = this._activeDataCell.Style.LeftBorderColor;
-					return c.ToArgb();
+					return this._activeDataCell.Style.LeftBorderColor.ToArgb();
 				}
 				else if(_headerCellCurrent)
 				{
@@ -1131,8 +1126,7 @@ namespace Ixritra.PM.Decision.DWObjects
 					{
 						throw new System.InvalidOperationException("The active data cell does not have styles.");					
 					}
-					Color c = this._activeDataCell.Style.RightBorderColor;
-					return c.ToArgb();
+					return this._activeDataCell.Style.RightBorderColor.ToArgb();
 				}
 				else if(_headerCellCurrent)
 				{
@@ -1284,8 +1278,7 @@ namespace Ixritra.PM.Decision.DWObjects
 					{
 						throw new System.InvalidOperationException("The active data cell does not have styles.");					
 					}
-					Color c = this._activeDataCell.Style.TopBorderColor;
-					return c.ToArgb();
+					return this._activeDataCell.Style.TopBorderColor.ToArgb();
 				}
 				else if(_headerCellCurrent)
 				{
@@ -1421,7 +1414,7 @@ namespace Ixritra.PM.Decision.DWObjects
 					{
 						throw new System.InvalidOperationException("The active data cell does not have styles.");					
 					}
-					return VGHorizontalAlignmentToDWVerticalAlignment(_activeDataCell.Style.VerticalAlignment);
+					return VGVerticalAlignmentToDWVerticalAlignment(_activeDataCell.Style.VerticalAlignment);
 				}
 				else if(_headerCellCurrent)
 				{
@@ -1433,7 +1426,7 @@ namespace Ixritra.PM.Decision.DWObjects
 					{
 						throw new System.InvalidOperationException("The active header cell does not have styles.");					
 					}
-					return VGHorizontalAlignmentToDWVerticalAlignment(_activeRowOrColumn.HeaderStyle.VerticalAlignment);
+					return VGVerticalAlignmentToDWVerticalAlignment(_activeRowOrColumn.HeaderStyle.VerticalAlignment);
 				}
 				else
 				{
@@ -3029,7 +3022,7 @@ namespace Ixritra.PM.Decision.DWObjects
 		/// Any unlisted value, including NotSet, maps to 1, the same code as Automatic. This
 		/// matches the 1 returned by CellVerticalAlignment when no cell is active.
 		/// </summary>
-		private int VGHorizontalAlignmentToDWVerticalAlignment(Style.VerticalAlignmentType type)
+		private int VGVerticalAlignmentToDWVerticalAlignment(Style.VerticalAlignmentType type)
 		{
 			switch(type)
 			{
