@@ -136,9 +136,9 @@ namespace Ixritra.PM.Security
                 return unencryptedText;
             }
 
-            object encryptedText = EncryptVersion4.Encrypt(unencryptedText);
-            object includedVersion = PrependEncryptedStringWithEncryptionVersion((string)encryptedText, EncryptionVersion, includePrefix);
-            return ((string)includedVersion);
+            string encryptedText = EncryptVersion4.Encrypt(unencryptedText);
+            string includedVersion = PrependEncryptedStringWithEncryptionVersion(encryptedText, EncryptionVersion, includePrefix);
+            return (includedVersion);
         }
         
         /// <summary>
