@@ -149,7 +149,6 @@ namespace Infragistics.Win.UltraWinTree
             // ExtractExistingElement.
             UIElementsCollection childElements = this.ChildElements;
 
-            // BR01928/BR01932
             // Clear the cached child elements collection. This is needed because we may 
             // invalidate the child elements collection, which won't recache the child
             // elements if we use the currently cached collection which will be out of date.
@@ -197,7 +196,6 @@ namespace Infragistics.Win.UltraWinTree
             //
             this.ChildElements.Add(dataAreaElement);
 
-            // BR01928/BR01932
             // Rather than calling PositionChildElements recursively for each node
             // (O(n^2) operation), VerifyChildElements deals only with those children
             // that are dirty.
@@ -309,7 +307,6 @@ namespace Infragistics.Win.UltraWinTree
 			{	
 				try
 				{
-					// UWG2157
 					// If the control's type has the same public key then we assert unrestricted
 					// windows UI permission or otherwise the control's focus functionality will not
 					// work properly in UIPermission security zone.
@@ -481,7 +478,7 @@ namespace Infragistics.Win.UltraWinTree
             {
                 this.treeControl.ScrollbarControl.HScrollPosition = value;
 
-                // BR02069
+                // Passed on as a small scroll step, as from the scroll bar.
                 ScrollEventType e = delta > 0 ? ScrollEventType.SmallIncrement : ScrollEventType.SmallDecrement;
                 ScrollEventArgs scrollargs = new ScrollEventArgs(e, value);
                 
@@ -513,7 +510,7 @@ namespace Infragistics.Win.UltraWinTree
 
             if (scrollIndex != this.treeControl.TopNode.VisibleIndex)
             {
-                // BR02069
+                // Passed on as a small scroll step, as from the scroll bar.
                 ScrollEventType e = value > 0 ? ScrollEventType.SmallIncrement : ScrollEventType.SmallDecrement;
                 // Passes the target top index; the scroll control moves the view to it.
                 ScrollEventArgs scrollargs = new ScrollEventArgs(e, scrollIndex);
