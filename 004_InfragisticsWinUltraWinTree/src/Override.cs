@@ -953,7 +953,7 @@ namespace Infragistics.Win.UltraWinTree
 		/// <summary>
 		/// The strategy is created on first read from the current SelectType and the owning tree.
 		/// Any SelectType not listed, including Default, leaves it null, so callers must handle a
-		/// null strategy. The tree is cast to ISelectionManager when the strategy is built, so the
+		/// null strategy. The tree is passed as the ISelectionManager when the strategy is built, so the
 		/// owner should be set before this is first read.
 		/// </summary>
 		internal SelectionStrategyBase SelectionStrategy
@@ -963,15 +963,15 @@ namespace Infragistics.Win.UltraWinTree
 				if ( null == this.selectionStrategy )
 				{
 					if ( this.selectType == SelectType.Extended )
-						this.selectionStrategy = new SelectionStrategyExtended( (ISelectionManager)this.treeControl );
+						this.selectionStrategy = new SelectionStrategyExtended( this.treeControl );
 					else if ( this.selectType == SelectType.Single )
-						this.selectionStrategy = new SelectionStrategySingle( (ISelectionManager)this.treeControl );
+						this.selectionStrategy = new SelectionStrategySingle( this.treeControl );
 					else if ( this.selectType == SelectType.SingleAutoDrag )
-						this.selectionStrategy = new SelectionStrategySingleAutoDrag( (ISelectionManager)this.treeControl );
+						this.selectionStrategy = new SelectionStrategySingleAutoDrag( this.treeControl );
 					else if ( this.selectType == SelectType.ExtendedAutoDrag )
-						this.selectionStrategy = new SelectionStrategyExtendedAutoDrag( (ISelectionManager)this.treeControl );
+						this.selectionStrategy = new SelectionStrategyExtendedAutoDrag( this.treeControl );
 					else if ( this.selectType == SelectType.None )
-						this.selectionStrategy = new SelectionStrategyNone( (ISelectionManager)this.treeControl );
+						this.selectionStrategy = new SelectionStrategyNone( this.treeControl );
 				}
 
 				return this.selectionStrategy;

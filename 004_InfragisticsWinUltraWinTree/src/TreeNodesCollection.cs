@@ -1403,7 +1403,7 @@ namespace Infragistics.Win.UltraWinTree
 		void IDeserializationCallback.OnDeserialization(object sender)
 		{
 			foreach (UltraTreeNode node in this)
-				((SubObjectBase)node).SubObjectPropChanged += this.SubObjectPropChangeHandler;
+				node.SubObjectPropChanged += this.SubObjectPropChangeHandler;
 
 			if (this.overrideObj != null)
 				this.overrideObj.SubObjectPropChanged += this.SubObjectPropChangeHandler;

@@ -654,7 +654,7 @@ namespace Infragistics.Win.UltraWinTree
                     node.ForceSuppresionOfExpansionIndicator = false;
             }
 
-			((UIElement)this.UIElement).DirtyChildElements();
+			this.UIElement.DirtyChildElements();
         }
 
         /// <summary>
@@ -673,7 +673,7 @@ namespace Infragistics.Win.UltraWinTree
 
             node.ForceSuppresionOfExpansionIndicator = false;
 
-			((UIElement)this.UIElement).DirtyChildElements();
+			this.UIElement.DirtyChildElements();
         }
 
         /// <summary>
@@ -701,7 +701,7 @@ namespace Infragistics.Win.UltraWinTree
                     node.ForceSuppresionOfExpansionIndicator = false;
             }
 
-			((UIElement)this.UIElement).DirtyChildElements(  );
+			this.UIElement.DirtyChildElements(  );
         }
         #endregion ResetExpansionIndicator
 
@@ -980,7 +980,7 @@ namespace Infragistics.Win.UltraWinTree
 		
 			if ( ! this.CanOptimizeVerticalScroll )
 			{
-				((UIElement)this.UIElement).DirtyChildElements( true );
+				this.UIElement.DirtyChildElements( true );
 				return;
 			}
 			
@@ -992,7 +992,7 @@ namespace Infragistics.Win.UltraWinTree
 
 				case ScrollEventType.First:
 				case ScrollEventType.Last:
-					((UIElement)this.UIElement).DirtyChildElements( true );
+					this.UIElement.DirtyChildElements( true );
 					return;
 
 				default:					
@@ -1003,14 +1003,14 @@ namespace Infragistics.Win.UltraWinTree
 					if ( (bScrollDown && arg.NewValue > prevScrollPos)
 						|| (bScrollUp && arg.NewValue < prevScrollPos) )
 					{
-						((UIElement)this.UIElement).DirtyChildElements( true );
+						this.UIElement.DirtyChildElements( true );
 						return;
 					}
 
 					if ( null == prevTopNode )
 						prevTopNode = (UltraTreeNode)this.VisibleNodesArray[ 0 ];
 
-					((UIElement)this.UIElement).DirtyChildElements( false );
+					this.UIElement.DirtyChildElements( false );
 
 					this.Update( );
 
