@@ -545,8 +545,7 @@ namespace Infragistics.Win.UltraWinTree
 		/// <param name="key">The key for the node to add to the collection</param>
 		public UltraTreeNode Add(string key)
 		{
-			UltraTreeNode node = this.Add(key, key);
-			return node;
+			return this.Add(key, key);
 		}
 
 		/// <summary>
@@ -626,8 +625,7 @@ namespace Infragistics.Win.UltraWinTree
 		/// <param name="index"></param>
 		public UltraTreeNode Insert(int index)
 		{
-			UltraTreeNode node = this.Insert( index, "", "" );
-			return node;
+			return this.Insert( index, "", "" );
 		}
 
 		/// <summary>
@@ -638,8 +636,7 @@ namespace Infragistics.Win.UltraWinTree
 		/// <param name="key"></param>
 		public UltraTreeNode Insert(int index, string key)
 		{
-			UltraTreeNode node = this.Insert( index, key, key );
-			return node;
+			return this.Insert( index, key, key );
 		}
 
 		/// <summary>
