@@ -29,19 +29,19 @@ namespace Infragistics.Win.UltraWinTree
 			{
 				// Fire BeforeCheck.
 				//
-				BeforeCheckEventArgs args1 = new BeforeCheckEventArgs( this.Node );
+				BeforeCheckEventArgs beforeArgs = new BeforeCheckEventArgs( this.Node );
 				// Handlers may cancel the check or change NewValue; the button is only checked
 				// when NewValue is still Checked afterwards.
-				args1.NewValue = CheckState.Checked;
+				beforeArgs.NewValue = CheckState.Checked;
 				// Without a control no events fire and the click proceeds uncancelled.
 				if ( this.Control != null )
-					((UltraTree)this.Control).FireEvent(TreeEventIds.BeforeCheck, args1);
+					((UltraTree)this.Control).FireEvent(TreeEventIds.BeforeCheck, beforeArgs);
 					
 				// If cancelled, leave.
 				//
-				if ( args1.Cancel )
+				if ( beforeArgs.Cancel )
 					return;
-				else if ( args1.NewValue == CheckState.Checked )
+				else if ( beforeArgs.NewValue == CheckState.Checked )
 				{
 					// The base click runs before the group index is recorded, so listeners
 					// notified of the change see the button already checked.
