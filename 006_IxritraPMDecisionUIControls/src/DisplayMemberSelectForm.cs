@@ -184,8 +184,8 @@ namespace Ixritra.PM.Decision.UIControls
             _memSelControl.SelectableMembers = _selectableMembers;
             _memSelControl.SelectedMembers = _selectedMembers;
             _memSelControl.Keywords = _keywords;
-            _memSelControl.Engine = _engine as IMemselQuery;
-            _memSelControl.SearchEngine = _searchEngine as IMemselSearch;
+            _memSelControl.Engine = _engine;
+            _memSelControl.SearchEngine = _searchEngine;
             // OnGrid allows several members to be picked. Every other mode allows one.
             _memSelControl.SelectionMode = _mode == MemberSelect.MemberSelectMode.OnGrid ? MemSelControl.SelectionModes.Extended : MemSelControl.SelectionModes.Single;
             // Coordinates are restored before the members are filled, so the saved position still

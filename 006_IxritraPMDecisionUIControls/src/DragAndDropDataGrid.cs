@@ -144,7 +144,7 @@ namespace Ixritra.PM.Decision.UIControls
 				//make sure the form is visible
 				_dragForm.Visible =false;
 				_dragForm.Visible =true;
-				NativeMethods.SetWindowPos(_dragForm.Handle.ToInt32(),(int)NativeMethods.HWND_TOPMOST, _mouseDownCell.MouseOffset.X + _mouseDownCell.MouseDownLocation.X,
+				NativeMethods.SetWindowPos(_dragForm.Handle.ToInt32(),NativeMethods.HWND_TOPMOST, _mouseDownCell.MouseOffset.X + _mouseDownCell.MouseDownLocation.X,
 					_mouseDownCell.MouseOffset.Y + _mouseDownCell.MouseDownLocation.Y, 
 					_mouseDownCell.CellImage.Width, _mouseDownCell.CellImage.Height,(uint)ControlStyles.SupportsTransparentBackColor);
 

@@ -1340,7 +1340,7 @@ namespace Ixritra.PM.Decision.UIControls
 
 			for(int i=0; i<this._dimensionControllerData.AllDimensions.Count; i++)
 			{
-				Dimension dim = this._dimensionControllerData.AllDimensions[i] as Dimension;
+				Dimension dim = this._dimensionControllerData.AllDimensions[i];
 
 				if(dim.DisplayButton || dim.DisplayLabel)
 				{
