@@ -91,8 +91,7 @@ namespace Ixritra.PM.Decision.UIControls
             {
                 // With several handlers attached, a delegate with a return value gives back only
                 // the last handler's result; earlier results are dropped.
-                bool _result = handler(this, System.EventArgs.Empty);
-                return _result;
+                return handler(this, System.EventArgs.Empty);
             }
             return false;
         }
@@ -132,8 +131,7 @@ namespace Ixritra.PM.Decision.UIControls
             OperationStartingEventHandler handler = SaveViewStarting;
             if (handler != null)
             {
-                bool _result = handler(this, System.EventArgs.Empty);
-                return _result;
+                return handler(this, System.EventArgs.Empty);
             }
             return false;
         }
@@ -154,8 +152,7 @@ namespace Ixritra.PM.Decision.UIControls
             OperationStartingEventHandler handler = WritebackStarting;
             if (handler != null)
             {
-                bool _result = handler(this, System.EventArgs.Empty);
-                return _result;
+                return handler(this, System.EventArgs.Empty);
             }
             return false;
         }
@@ -180,8 +177,7 @@ namespace Ixritra.PM.Decision.UIControls
             if (handler != null)
             {
                 MemberChangeEventArgs e = new MemberChangeEventArgs(dimensionUniqueName, memberUniqueName);
-                bool _result = handler(this, e);
-                return (_result);
+                return handler(this, e);
             }
             return false;
         }
@@ -206,8 +202,7 @@ namespace Ixritra.PM.Decision.UIControls
             if (handler != null)
             {
                 MemberChangeEventArgs e = new MemberChangeEventArgs(dimensionUniqueName,String.Empty);
-                bool _result = handler(this, e);
-                return (_result);
+                return handler(this, e);
             }
             return false;
         }
