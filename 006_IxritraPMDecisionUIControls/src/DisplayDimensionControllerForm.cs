@@ -35,7 +35,7 @@ namespace Ixritra.PM.Decision.UIControls
 			this._dimensionController.DWServerWrapper = dwServerWrapper;
 			this._dimensionController.ViewName = viewName;
 			this._dimensionController.LocaleIdentifier = localeID;
-			this.Closed += TestHarness_Closed;
+			this.Closed += DisplayDimensionControllerForm_Closed;
 		}
 
 		/// <summary>
@@ -194,7 +194,7 @@ namespace Ixritra.PM.Decision.UIControls
 			}
 		}
 
-		private void TestHarness_Closed(object sender, EventArgs e)
+		private void DisplayDimensionControllerForm_Closed(object sender, EventArgs e)
 		{
             // Reports to the controller's events that the dimension configuration dialog has
             // closed.

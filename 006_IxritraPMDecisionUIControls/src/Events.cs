@@ -117,15 +117,15 @@ namespace Ixritra.PM.Decision.UIControls
         /// </summary>
         /// <param name="row">The row number of the cell to be formatted.</param>
         /// <param name="col">The column number of the cell to be formatted.</param>
-        /// <param name="font1">The font to be used to process the cell data.</param>
+        /// <param name="font">The font to be used to process the cell data.</param>
         /// <param name="backBrush">The brush used to paint the cell background.</param>
         /// <param name="foreBrush">The brush used to paint the cell foreground.</param>
         /// <param name="cellValue">The cells data.</param>
-        public DataGridFormatCellEventArgs(int row, int col, Font font1, System.Drawing.Brush backBrush, System.Drawing.Brush foreBrush, string cellValue)
+        public DataGridFormatCellEventArgs(int row, int col, Font font, System.Drawing.Brush backBrush, System.Drawing.Brush foreBrush, string cellValue)
         {
             _row = row;
             _column = col;
-            _font = font1;
+            _font = font;
             _backBrush = backBrush;
             _foreBrush = foreBrush;
             _cellValue = cellValue;

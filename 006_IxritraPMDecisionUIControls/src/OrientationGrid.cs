@@ -671,9 +671,9 @@ namespace Ixritra.PM.Decision.UIControls
 			CellRegion cellRegion = CellRegion.NonExist;
 			try
 			{
-				float m = point.X - region.Left;
-				float n = point.Y - region.Top;
-				float widthRatio = m / region.Width;
+				float offsetX = point.X - region.Left;
+				float offsetY = point.Y - region.Top;
+				float widthRatio = offsetX / region.Width;
 				if(widthRatio < ColoredTextBoxColumn.c_widthMargin)
 				{
 					cellRegion = CellRegion.Left;
@@ -684,7 +684,7 @@ namespace Ixritra.PM.Decision.UIControls
 				}
 				else if ( ColoredTextBoxColumn.c_widthMargin <= widthRatio && widthRatio <= (1-ColoredTextBoxColumn.c_widthMargin))
 				{
-					float heightRatio = n / region.Height;
+					float heightRatio = offsetY / region.Height;
 					if(heightRatio < ColoredTextBoxColumn.c_heightMargin)
 					{
 						cellRegion = CellRegion.Top;

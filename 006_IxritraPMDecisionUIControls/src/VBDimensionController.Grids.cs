@@ -110,7 +110,7 @@ namespace Ixritra.PM.Decision.UIControls
             {
                 StringFormat format = new StringFormat(StringFormat.GenericDefault);
 
-                SizeF empty;
+                SizeF textSize;
                 for (int c = 0; c < column; c++)
                 {
                     for (int r = 0; r < row; r++)
@@ -118,9 +118,9 @@ namespace Ixritra.PM.Decision.UIControls
                         // Every cell in every column is measured against one shared maximum, so
                         // all columns end up with the same width. Each measurement wraps at 500
                         // pixels.
-                        empty = graph.MeasureString(this[r, c].ToString(), GetCellFont(r, c), 500, format);
-                        if (empty.Width > maxWidth)
-                            maxWidth = empty.Width;
+                        textSize = graph.MeasureString(this[r, c].ToString(), GetCellFont(r, c), 500, format);
+                        if (textSize.Width > maxWidth)
+                            maxWidth = textSize.Width;
                     }
                 }
             }
