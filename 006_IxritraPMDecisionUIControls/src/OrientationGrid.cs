@@ -244,7 +244,7 @@ namespace Ixritra.PM.Decision.UIControls
 				DataGrid.HitTestInfo hit = HitTest(this.PointToClient(new Point(e.X,e.Y)));
 
 				//return if not hit
-				if(hit.Row == -1 || hit.Column == -1)
+				if(hit.Row == c_invalidIndex || hit.Column == c_invalidIndex)
 				{
 					return;
 				}
