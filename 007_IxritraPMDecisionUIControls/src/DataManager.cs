@@ -2678,7 +2678,7 @@ namespace Ixritra.PM.Decision.UIControls
 			{
 				if (_virtualGrid.OffGridDimensions[i].UniqueName == dimUniqueName)
 				{
-					correspondingDim = (Dimension)_virtualGrid.OffGridDimensions[i];
+					correspondingDim = _virtualGrid.OffGridDimensions[i];
 					break;
 				}
 			}
