@@ -277,8 +277,7 @@ namespace Ixritra.PM.Decision.UIControls
 			WritebackFinishedEventHandler temp = WritebackFinished;
 			if (temp != null)
 			{
-				WritebackErrorCodeEventArgs err = new WritebackErrorCodeEventArgs(errorCode);
-				temp(this, err);
+				temp(this, new WritebackErrorCodeEventArgs(errorCode));
 			}
 		} // OnWritebackFinished
 		#endregion
@@ -1023,8 +1022,7 @@ namespace Ixritra.PM.Decision.UIControls
 				throw new ApplicationException("Could not find the gauge named " + name);
 			}
 			DataRow aRow = someTable.Rows[0];
-			int gaugeId = (int)aRow["Id"];
-			return gaugeId;
+			return (int)aRow["Id"];
 		} // GetGaugeID
 
 		#region Virtual Grid Properies
@@ -2498,8 +2496,7 @@ namespace Ixritra.PM.Decision.UIControls
 					++dimCounter;
 				}
 			} // while
-			RowOrColumn ret = new RowOrColumn(headers, currentDimGroupIndex, commonHeaderStyle, dataAreaStyle);
-			return ret;
+			return new RowOrColumn(headers, currentDimGroupIndex, commonHeaderStyle, dataAreaStyle);
 		} // ProcessXMLRowOrColumn
 
 		/// <summary>
@@ -2646,8 +2643,7 @@ namespace Ixritra.PM.Decision.UIControls
 				memContent.Level = memLevel;
 				_members.Add(memUName, memContent);
 			}
-			Header h = new Header(memContent, memSameAsPrevious);
-			return h;
+			return new Header(memContent, memSameAsPrevious);
 		} // ProcessXMLOnGridMember
 
 		/// <summary>

@@ -65,8 +65,7 @@ namespace Ixritra.PM.Decision.UIControls.VirtualGridSupport
 				// convert the rows and column IDs to ordinals
 				int ordinal = RowColToOrdinal(row, column);
 				// return the requested item
-				Cell cell = (Cell)Dictionary[ordinal];
-				return(cell);
+				return((Cell)Dictionary[ordinal]);
 			}
 			// Assigning through the indexer adds or replaces without a duplicate error, and the
 			// Cell's own Row and Column are not compared with the key.

@@ -256,8 +256,7 @@ namespace Ixritra.PM.Decision.UIControls.VirtualGridSupport
 			{
 				// This throws whenever either dimension group collection is null or empty, since
 				// both counts it reads do.
-				int rowCount = ColumnHeaderRowCount + DataRowCount;
-				return rowCount;
+				return ColumnHeaderRowCount + DataRowCount;
 			}
 		}
 		/// <summary>
@@ -267,8 +266,7 @@ namespace Ixritra.PM.Decision.UIControls.VirtualGridSupport
 		{
 			get
 			{
-				int columnCount = RowHeaderColumnCount + DataColumnCount;
-				return columnCount;
+				return RowHeaderColumnCount + DataColumnCount;
 			}
 		}
 		/// <summary>
