@@ -444,7 +444,7 @@ namespace Ixritra.PM.Decision.UIControls
 				(int)type,
 				id, // The UTID
 				(int)gridAttributes, // attributes
-				0,
+				(int)NameMode.Auto,
 				0,
 				0,
 				(int)GridRangeOptions.UseMaxBlockSize, // Retrieve the max columns
@@ -1396,7 +1396,7 @@ namespace Ixritra.PM.Decision.UIControls
 				tempStyleHolder = (int)seriesRow["ConnectStyle"];
 				seriesConnectStyle = (ChartProperties.ConnectStyles)tempStyleHolder;
 				if ((int)seriesConnectStyle != (int)connectStyle
-					&& (int)seriesConnectStyle != -1)
+					&& seriesConnectStyle != ChartProperties.ConnectStyles.Default)
 				{
 					props.SetSeriesConnectStyle(index, seriesConnectStyle);
 				}
@@ -1404,8 +1404,8 @@ namespace Ixritra.PM.Decision.UIControls
 				tempStyleHolder = (int)seriesRow["DatapointLabels"];
 				seriesDataPoint = (ChartProperties.DataPtLabelTypes)tempStyleHolder;
 
-				seriesDataPointVal = (((int)dataPointLabel & 4096) > 0);
-				if ((int)seriesDataPoint != -1)
+				seriesDataPointVal = (((int)dataPointLabel & (int)ChartProperties.DataPtLabelTypes.AllSeries) > 0);
+				if (seriesDataPoint != ChartProperties.DataPtLabelTypes.Default)
 				{
 					if (((int)seriesDataPoint <= 0 || !seriesDataPointVal)
 						&& ((int)seriesDataPoint != 0 || seriesDataPointVal))
@@ -1443,7 +1443,7 @@ namespace Ixritra.PM.Decision.UIControls
 				tempStyleHolder = (int)seriesRow["LineStyle"];
 				seriesLineStyle = (ChartProperties.LineStyles)tempStyleHolder;
 				if (seriesLineStyle != lineStyle
-					&& (int)seriesLineStyle != -1)
+					&& seriesLineStyle != ChartProperties.LineStyles.Default)
 				{
 					props.SetSeriesLineStyle(index, seriesLineStyle);
 				}
@@ -1464,7 +1464,7 @@ namespace Ixritra.PM.Decision.UIControls
 
 				tempStyleHolder = (int)seriesRow["MarkerStyle"];
 				seriesMarkerType = (ChartProperties.MarkerTypes)tempStyleHolder;
-				if ((int)seriesMarkerType != -1)
+				if (seriesMarkerType != ChartProperties.MarkerTypes.Default)
 				{
 					props.SetSeriesMarkerType(index, seriesMarkerType);
 				}
