@@ -2354,12 +2354,12 @@ namespace Ixritra.PM.Decision.UIControls
 				if (xml.NodeType == XmlNodeType.Element
 					&& xml.Name == "AxisTuple")
 				{
-					for (int alDG = 0; alDG < _virtualGrid.AcrossDimensionGroups.Count; ++alDG)
+					for (int dimGroupIndex = 0; dimGroupIndex < _virtualGrid.AcrossDimensionGroups.Count; ++dimGroupIndex)
 					{
-						DimensionGroup currentDimGroup = _virtualGrid.AcrossDimensionGroups[alDG];
+						DimensionGroup currentDimGroup = _virtualGrid.AcrossDimensionGroups[dimGroupIndex];
 						for (int i = 0; i < currentDimGroup.Size; ++i)
 						{
-							RowOrColumn newCol = ProcessXMLRowOrColumn(xml, currentDimGroup, alDG, true);
+							RowOrColumn newCol = ProcessXMLRowOrColumn(xml, currentDimGroup, dimGroupIndex, true);
 							_virtualGrid.Columns.Add(newCol);
 						} // for DG Size
 					} // for DG count
@@ -2399,12 +2399,12 @@ namespace Ixritra.PM.Decision.UIControls
 				if (xml.NodeType == XmlNodeType.Element
 					&& xml.Name == "AxisTuple")
 				{
-					for (int alDG = 0; alDG < _virtualGrid.DownDimensionGroups.Count; ++alDG)
+					for (int dimGroupIndex = 0; dimGroupIndex < _virtualGrid.DownDimensionGroups.Count; ++dimGroupIndex)
 					{
-						DimensionGroup currentDimGroup = _virtualGrid.DownDimensionGroups[alDG];
+						DimensionGroup currentDimGroup = _virtualGrid.DownDimensionGroups[dimGroupIndex];
 						for (int i = 0; i < currentDimGroup.Size; ++i)
 						{
-							RowOrColumn newRow = ProcessXMLRowOrColumn(xml, currentDimGroup, alDG, false);
+							RowOrColumn newRow = ProcessXMLRowOrColumn(xml, currentDimGroup, dimGroupIndex, false);
 							_virtualGrid.Rows.Add(newRow);
 						} // for DG Size
 					} // for DG count
