@@ -277,8 +277,7 @@ namespace Ixritra.PM.Decision.UIControls
 			WritebackFinishedEventHandler temp = WritebackFinished;
 			if (temp != null)
 			{
-				WritebackErrorCodeEventArgs err = new WritebackErrorCodeEventArgs(errorCode);
-				temp(this, err);
+				temp(this, new WritebackErrorCodeEventArgs(errorCode));
 			}
 		} // OnWritebackFinished
 		#endregion
@@ -445,7 +444,7 @@ namespace Ixritra.PM.Decision.UIControls
 				(int)type,
 				id, // The UTID
 				(int)gridAttributes, // attributes
-				0,
+				(int)NameMode.Auto,
 				0,
 				0,
 				(int)GridRangeOptions.UseMaxBlockSize, // Retrieve the max columns
@@ -1023,8 +1022,7 @@ namespace Ixritra.PM.Decision.UIControls
 				throw new ApplicationException("Could not find the gauge named " + name);
 			}
 			DataRow aRow = someTable.Rows[0];
-			int gaugeId = (int)aRow["Id"];
-			return gaugeId;
+			return (int)aRow["Id"];
 		} // GetGaugeID
 
 		#region Virtual Grid Properies
@@ -1398,7 +1396,7 @@ namespace Ixritra.PM.Decision.UIControls
 				tempStyleHolder = (int)seriesRow["ConnectStyle"];
 				seriesConnectStyle = (ChartProperties.ConnectStyles)tempStyleHolder;
 				if ((int)seriesConnectStyle != (int)connectStyle
-					&& (int)seriesConnectStyle != -1)
+					&& seriesConnectStyle != ChartProperties.ConnectStyles.Default)
 				{
 					props.SetSeriesConnectStyle(index, seriesConnectStyle);
 				}
@@ -1406,8 +1404,8 @@ namespace Ixritra.PM.Decision.UIControls
 				tempStyleHolder = (int)seriesRow["DatapointLabels"];
 				seriesDataPoint = (ChartProperties.DataPtLabelTypes)tempStyleHolder;
 
-				seriesDataPointVal = (((int)dataPointLabel & 4096) > 0);
-				if ((int)seriesDataPoint != -1)
+				seriesDataPointVal = (((int)dataPointLabel & (int)ChartProperties.DataPtLabelTypes.AllSeries) > 0);
+				if (seriesDataPoint != ChartProperties.DataPtLabelTypes.Default)
 				{
 					if (((int)seriesDataPoint <= 0 || !seriesDataPointVal)
 						&& ((int)seriesDataPoint != 0 || seriesDataPointVal))
@@ -1445,7 +1443,7 @@ namespace Ixritra.PM.Decision.UIControls
 				tempStyleHolder = (int)seriesRow["LineStyle"];
 				seriesLineStyle = (ChartProperties.LineStyles)tempStyleHolder;
 				if (seriesLineStyle != lineStyle
-					&& (int)seriesLineStyle != -1)
+					&& seriesLineStyle != ChartProperties.LineStyles.Default)
 				{
 					props.SetSeriesLineStyle(index, seriesLineStyle);
 				}
@@ -1466,7 +1464,7 @@ namespace Ixritra.PM.Decision.UIControls
 
 				tempStyleHolder = (int)seriesRow["MarkerStyle"];
 				seriesMarkerType = (ChartProperties.MarkerTypes)tempStyleHolder;
-				if ((int)seriesMarkerType != -1)
+				if (seriesMarkerType != ChartProperties.MarkerTypes.Default)
 				{
 					props.SetSeriesMarkerType(index, seriesMarkerType);
 				}
@@ -2356,12 +2354,12 @@ namespace Ixritra.PM.Decision.UIControls
 				if (xml.NodeType == XmlNodeType.Element
 					&& xml.Name == "AxisTuple")
 				{
-					for (int alDG = 0; alDG < _virtualGrid.AcrossDimensionGroups.Count; ++alDG)
+					for (int dimGroupIndex = 0; dimGroupIndex < _virtualGrid.AcrossDimensionGroups.Count; ++dimGroupIndex)
 					{
-						DimensionGroup currentDimGroup = _virtualGrid.AcrossDimensionGroups[alDG];
+						DimensionGroup currentDimGroup = _virtualGrid.AcrossDimensionGroups[dimGroupIndex];
 						for (int i = 0; i < currentDimGroup.Size; ++i)
 						{
-							RowOrColumn newCol = ProcessXMLRowOrColumn(xml, currentDimGroup, alDG, true);
+							RowOrColumn newCol = ProcessXMLRowOrColumn(xml, currentDimGroup, dimGroupIndex, true);
 							_virtualGrid.Columns.Add(newCol);
 						} // for DG Size
 					} // for DG count
@@ -2401,12 +2399,12 @@ namespace Ixritra.PM.Decision.UIControls
 				if (xml.NodeType == XmlNodeType.Element
 					&& xml.Name == "AxisTuple")
 				{
-					for (int alDG = 0; alDG < _virtualGrid.DownDimensionGroups.Count; ++alDG)
+					for (int dimGroupIndex = 0; dimGroupIndex < _virtualGrid.DownDimensionGroups.Count; ++dimGroupIndex)
 					{
-						DimensionGroup currentDimGroup = _virtualGrid.DownDimensionGroups[alDG];
+						DimensionGroup currentDimGroup = _virtualGrid.DownDimensionGroups[dimGroupIndex];
 						for (int i = 0; i < currentDimGroup.Size; ++i)
 						{
-							RowOrColumn newRow = ProcessXMLRowOrColumn(xml, currentDimGroup, alDG, false);
+							RowOrColumn newRow = ProcessXMLRowOrColumn(xml, currentDimGroup, dimGroupIndex, false);
 							_virtualGrid.Rows.Add(newRow);
 						} // for DG Size
 					} // for DG count
@@ -2498,8 +2496,7 @@ namespace Ixritra.PM.Decision.UIControls
 					++dimCounter;
 				}
 			} // while
-			RowOrColumn ret = new RowOrColumn(headers, currentDimGroupIndex, commonHeaderStyle, dataAreaStyle);
-			return ret;
+			return new RowOrColumn(headers, currentDimGroupIndex, commonHeaderStyle, dataAreaStyle);
 		} // ProcessXMLRowOrColumn
 
 		/// <summary>
@@ -2646,8 +2643,7 @@ namespace Ixritra.PM.Decision.UIControls
 				memContent.Level = memLevel;
 				_members.Add(memUName, memContent);
 			}
-			Header h = new Header(memContent, memSameAsPrevious);
-			return h;
+			return new Header(memContent, memSameAsPrevious);
 		} // ProcessXMLOnGridMember
 
 		/// <summary>
@@ -2678,7 +2674,7 @@ namespace Ixritra.PM.Decision.UIControls
 			{
 				if (_virtualGrid.OffGridDimensions[i].UniqueName == dimUniqueName)
 				{
-					correspondingDim = (Dimension)_virtualGrid.OffGridDimensions[i];
+					correspondingDim = _virtualGrid.OffGridDimensions[i];
 					break;
 				}
 			}
