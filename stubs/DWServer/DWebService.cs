@@ -1,4 +1,4 @@
-// Stand-in for the warehouse server: the DWebService web methods that the client's jobs call
+// Stand-in for the warehouse server: the DWebService web methods that the client calls
 // (through DWServerWrapper, DWView and DimControllerWrapper), in the namespace, element names and
 // <Method>Result names of the client's proxy (002). Calls that take a connect string work on that
 // connection's view; a call that fails sets the connection's last error (GetLastErrorCode and
