@@ -447,8 +447,8 @@ namespace Ixritra.PM.Decision.UIControls
 				(int)NameMode.Auto,
 				0,
 				0,
-				(int)GridRangeOptions.UseMaxBlockSize, // Retrieve the max columns
 				(int)GridRangeOptions.UseMaxBlockSize, // Retrieve the max rows
+				(int)GridRangeOptions.UseMaxBlockSize, // Retrieve the max columns
 				true // Return the response as XML
 				);
 			if (xml == null)
