@@ -110,9 +110,7 @@ namespace Ixritra.PM.Security
         /// <returns>The encrypted text.</returns>
         public static string VersionedEncrypt(string unencryptedText)
         {
-            string encryptedText = VersionedEncrypt(unencryptedText, false);
-            
-            return (encryptedText);
+            return VersionedEncrypt(unencryptedText, false);
         }
         
 
@@ -137,8 +135,7 @@ namespace Ixritra.PM.Security
             }
 
             string encryptedText = EncryptVersion4.Encrypt(unencryptedText);
-            string includedVersion = PrependEncryptedStringWithEncryptionVersion(encryptedText, EncryptionVersion, includePrefix);
-            return (includedVersion);
+            return PrependEncryptedStringWithEncryptionVersion(encryptedText, EncryptionVersion, includePrefix);
         }
         
         /// <summary>
@@ -275,8 +272,7 @@ namespace Ixritra.PM.Security
         {
             string plainText = VersionedDecrypt(encryptedText);
             string texteEncrypted = EncryptVersion2.Encrypt(plainText);
-            string versionEncryptedText = PrependEncryptedStringWithEncryptionVersion(texteEncrypted, 2, true);
-            return (versionEncryptedText);
+            return PrependEncryptedStringWithEncryptionVersion(texteEncrypted, 2, true);
             
         }
         
