@@ -50,7 +50,7 @@ namespace Ixritra.Tests
 		[Fact]
 		public void VirtualGridXmlHoldsTheView()
 		{
-			string xml = Connect("Sales").GetVirtualGridXML(3, 0, 0, 0, 0, 0, -2, -2, true);
+			string xml = Connect("Sales").GetVirtualGridXML((int)DataManager.VirtualGridType.Grid, 0, 0, 0, 0, 0, -2, -2, true);
 			XmlDocument document = new XmlDocument();
 			document.LoadXml(xml);
 			Assert.Single(document.GetElementsByTagName("CSView"));

@@ -4,6 +4,7 @@ using System.Data;
 using System.Windows.Forms;
 using ADODB;
 using Ixritra.PM.Decision.DWObjects;
+using Ixritra.PM.Decision.UIControls;
 using Ixritra.PM.Security;
 using Ixritra.PM.Windows.Forms;
 using Microsoft.Win32;
@@ -51,7 +52,7 @@ namespace Ixritra.Tests
 
 		private static DWVirtualGrid Grid(DWView view)
 		{
-			return view.GetVirtualGrid(DWVirtualGrid.DW_GRID_REQUEST, 0, DWVirtualGrid.DW_ATTRMODE_DATA, 0, 0, 0, -2, -2, true);
+			return view.GetVirtualGrid(DWVirtualGrid.DW_GRID_REQUEST, 0, DWVirtualGrid.DW_ATTRMODE_DATA, DWVirtualGrid.DW_NAME_AUTO, 0, 0, -2, -2, true);
 		}
 
 		[Fact]
@@ -92,8 +93,8 @@ namespace Ixritra.Tests
 			string[] ranges = grid.GetConcatenatedFormatRange(new ArrayList { "Bold;A1", "Bold;B2", "Bold;C3" }, 2, "Fill");
 			Assert.Equal(new[] { "Bold;A1,B2", "Bold;C3" }, ranges);
 
-			// a gauge (type 13) is one cell
-			DWVirtualGrid gauge = view.GetVirtualGrid(13, 1, DWVirtualGrid.DW_ATTRMODE_DATA, 0, 0, 0, -2, -2, true);
+			// a gauge is one cell
+			DWVirtualGrid gauge = view.GetVirtualGrid((int)DataManager.VirtualGridType.Gauge, 1, DWVirtualGrid.DW_ATTRMODE_DATA, DWVirtualGrid.DW_NAME_AUTO, 0, 0, -2, -2, true);
 			gauge.SetActiveCellRowCol(0, 0);
 			Assert.Equal(470.5, gauge.CellValue);
 		}
