@@ -1,7 +1,7 @@
 // Stand-in for the warehouse server: the DWebService web methods that the client calls
 // (through DWServerWrapper, DWView and DimControllerWrapper), in the namespace, element names and
-// <Method>Result names of the client's proxy (002). Calls that take a connect string work on that
-// connection's view; a call that fails sets the connection's last error (GetLastErrorCode and
+// <Method>Result names of the client's proxy (Ixritra.PM.Decision.UIControls/DWebService). Calls that
+// take a connect string work on that connection's view; a call that fails sets the connection's last error (GetLastErrorCode and
 // GetLastErrorString) and answers with -1 (methods that return a status), false (methods that
 // return whether they did it) or a SOAP fault (the others). GetDataset, UpdateDataset and GetDimensionControllerDataset name view, user
 // and password instead and answer a failure with a SOAP fault.

@@ -1,5 +1,5 @@
 // Stand-in for the warehouse server: its engine service (FAEngineService.RunRequest), in the
-// namespace and action of the client's proxy (001/src/FAEngineService). It runs the requests that
+// namespace and action of the client's proxy (Ixritra.PM.Decision.DWObjects/FAEngineService). It runs the requests that
 // DWebService.GetEngineRequest built: it checks the request, its engine, datasource, user and
 // password (which comes encrypted by the client's Encrypt), and answers with a status; no engine
 // computes anything here.
