@@ -52,8 +52,8 @@ namespace Ixritra.PM.Decision.UIControls.VirtualGridSupport
 				// check for an error in the references to row and column
 				if(row > this._rowCount - 1)
 				{
-					// Only the upper bounds are checked in the indexer, so a negative row or
-					// column can reach another cell's ordinal.
+					// Only the upper bounds are checked in the indexer; a negative row or
+					// column is rejected when the ordinal is built.
 					throw new ArgumentOutOfRangeException("row", row, "Row value is too large." +
 						"  Last valid row is [" + (this._rowCount - 1) + "].");
 				}
@@ -295,6 +295,14 @@ namespace Ixritra.PM.Decision.UIControls.VirtualGridSupport
 		private int RowColToOrdinal(int row, int column)
 		{
 			// check for an error in the references to row and column
+			if(row < 0)
+			{
+				throw new ArgumentOutOfRangeException("row", row, "Row value must be 0 or greater.");
+			}
+			if(column < 0)
+			{
+				throw new ArgumentOutOfRangeException("column", column, "Column value must be 0 or greater.");
+			}
 			if(row > this._rowCount - 1)
 			{
 				throw new ArgumentOutOfRangeException("row", row, "Row value is too large." +
