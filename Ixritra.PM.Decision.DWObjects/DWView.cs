@@ -1170,6 +1170,7 @@ namespace Ixritra.PM.Decision.DWObjects
 			service.Credentials = _dwServerWrapper.DWebService.Credentials;
 			if (_dwServerWrapper.DWebService.Proxy != null)
 			{
+				service.Proxy = _dwServerWrapper.DWebService.Proxy;
 				service.Proxy.Credentials = _dwServerWrapper.DWebService.Proxy.Credentials;
 			}
 			service.PreAuthenticate = _dwServerWrapper.DWebService.PreAuthenticate;

@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Data;
+using System.Net;
 using System.Windows.Forms;
 using ADODB;
 using Ixritra.PM.Decision.DWObjects;
@@ -209,6 +210,9 @@ namespace Ixritra.Tests
 			Assert.Contains("en-US", request);
 			Assert.StartsWith("0: Consolidation done on SalesCube", view.ExecuteEngineRequest(request, "Consolidation", "SalesCube", "sales", "q1data"));
 			Assert.StartsWith("4: Invalid user name or password", view.ExecuteEngineRequest(request, "Consolidation", "SalesCube", "sales", "WRONG"));
+			// Behind a proxy the engine service goes through the same proxy.
+			view.DWServerWrapper.DWebService.Proxy = new WebProxy();
+			Assert.StartsWith("0: Consolidation done on SalesCube", view.ExecuteEngineRequest(request, "Consolidation", "SalesCube", "sales", "q1data"));
 		}
 
 		[Fact]
