@@ -33,7 +33,11 @@ namespace Ixritra.PM.Web
 					imgResponse = objRequest.GetResponse();
 					imgStream = imgResponse.GetResponseStream();
 
-					img = Image.FromStream(imgStream);
+					// The image reads its stream for as long as it lives, so it gets a copy that
+					// stays open when the response is closed.
+					MemoryStream imgData = new MemoryStream();
+					imgStream.CopyTo(imgData);
+					img = Image.FromStream(imgData);
 				}
 				catch (WebException ex)
 				{
